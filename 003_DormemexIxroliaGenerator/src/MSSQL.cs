@@ -2,8 +2,9 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
+using Global = Ixrolia.Dormemex.Globals;
 
-namespace Dormemex.Ixrolia.Generator
+namespace Ixrolia.Dormemex.Generators
 {
     public class MSSQL
     {
@@ -42,6 +43,49 @@ namespace Dormemex.Ixrolia.Generator
                     listDatabases[i] = databases.Rows[i][0].ToString();
                 }
                 result = listDatabases;
+            }
+            catch (Exception)
+            {
+                result = null;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Lists the user tables of Global.Memory.Database, sorted by name: tables of dbo come
+        /// bare and the others as "schema.table". Returns null on any failure, like GetDatabases.
+        /// </summary>
+        public static string[] GetTables()
+        {
+            SqlConnection conexion;
+            SqlDataAdapter adapter;
+            DataTable tables;
+            int i, rows;
+            SqlCommand command = null;
+            string[] listTables;
+            string[] result;
+            try
+            {
+                conexion = new SqlConnection();
+                conexion.ConnectionString = "Data Source=" + Global.Memory.Server + " ;Initial Catalog=" + Global.Memory.Database + ";User ID=" + Global.Memory.User + ";Password=" + Global.Memory.Pass;
+                adapter = new SqlDataAdapter();
+                tables = new DataTable("Tabla1");
+                command = new SqlCommand();
+                command.CommandText = "SELECT CASE WHEN TABLE_SCHEMA = @schema THEN TABLE_NAME ELSE TABLE_SCHEMA + '.' + TABLE_NAME END AS name " +
+                                      "FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE = @type ORDER BY name";
+                command.Parameters.AddWithValue("@schema", "dbo");
+                command.Parameters.AddWithValue("@type", "BASE TABLE");
+                command.Connection = conexion;
+                adapter.SelectCommand = command;
+                adapter.Fill(tables);
+                conexion.Close();
+                rows = tables.Rows.Count;
+                listTables = new string[rows];
+                for (i = 0; i < rows; i++)
+                {
+                    listTables[i] = tables.Rows[i][0].ToString();
+                }
+                result = listTables;
             }
             catch (Exception)
             {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Dormemex.Global;
+using Ixrolia.Dormemex.Globals;
 using Dormemex.Properties;
 
 namespace Dormemex

@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Dormemex.Global;
-using Dormemex.Ixrolia.Generator;
+using Ixrolia.Dormemex.Globals;
+using Ixrolia.Dormemex.Generators;
 using Dormemex.Properties;
 
 namespace Dormemex

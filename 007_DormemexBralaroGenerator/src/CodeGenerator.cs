@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Dormemex.IO;
-using Dormemex.Global;
+using Ixrolia.Dormemex.IO;
+using Ixrolia.Dormemex.Globals;
 using Dormemex.Ixrolia.Reader;
 
 namespace Dormemex.Bralaro.Generator

@@ -1,12 +1,13 @@
 using System;
-using Dormemex.Global;
+using Ixrolia.Dormemex.Globals;
+using Ixrolia.Dormemex.IO;
 
 namespace Dormemex.Bralaro.Generator
 {
     public class DataTypeLoader
     {
         public static bool CargarArchivoTipoDatos(int Level, string Archivo) {
-            string ArchivoAEvaluar = Dormemex.IO.FileGuru.OpenUTF8File( Memory.WORKSPACE + @"\" + Archivo );
+            string ArchivoAEvaluar = FileGuru.OpenUTF8File( Memory.WORKSPACE + @"\" + Archivo );
             foreach (string ArchivoAEvaluarCasoDormemex in ArchivoAEvaluar.Split(new char[1] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 try

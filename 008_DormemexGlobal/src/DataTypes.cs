@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace Dormemex.Global {
+namespace Ixrolia.Dormemex.Globals {
     /// <summary>
     /// Static table that maps the tool's data type names to the type names of each target database
     /// level. Row 0 holds the tool's own names, rows 1 to 5 hold one level each, and column 0

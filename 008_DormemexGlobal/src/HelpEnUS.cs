@@ -1,6 +1,6 @@
 using System;
 
-namespace Dormemex.Global
+namespace Ixrolia.Dormemex.Globals
 {
 	/// <summary>
 	/// English help text for the tool, kept as public static string fields. Contents joins the

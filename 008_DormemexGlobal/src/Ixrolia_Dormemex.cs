@@ -1,4 +1,4 @@
-namespace Dormemex.Global
+namespace Ixrolia.Dormemex.Globals
 {
 
    /// <summary>

@@ -1,11 +1,15 @@
 using System;
 
-namespace Dormemex.Global {
+namespace Ixrolia.Dormemex.Globals {
     /// <summary>
     /// Process-wide shared state for the generator: connection details, the chosen tables, output
     /// targets and the workspace folder.
     /// </summary>
     public class Memory {
+        /// <summary>
+        /// Version shown in the main window's title and output panel.
+        /// </summary>
+        public static String VERSION = "v1.0.1";
         /// <summary>
         /// Left null until tables are chosen, so callers must check for null before using it.
         /// </summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Dormemex.Global;
+using Ixrolia.Dormemex.Globals;
 
 namespace Dormemex.Ixrolia.Reader
 {

@@ -1,5 +1,5 @@
 using System;
-using S = Dormemex.Global.Memory;
+using S = Ixrolia.Dormemex.Globals.Memory;
 
 namespace Dormemex.Ixrolia.Reader
 {
