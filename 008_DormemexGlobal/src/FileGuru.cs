@@ -38,11 +38,13 @@ namespace Ixrolia.Dormemex.IO
         }
 
         /// <summary>
-        /// Carpetas y archivos que están directamente en la carpeta, como Carpeta + "\" + nombre.
+        /// Carpetas y archivos que están directamente en la carpeta, por nombre, como
+        /// Carpeta + "\" + nombre.
         /// </summary>
         public static string[] GetDirectoryFileList(string Carpeta)
         {
             string[] Lista = Directory.GetFileSystemEntries(Carpeta);
+            Array.Sort(Lista, StringComparer.OrdinalIgnoreCase);
             for (int i = 0; i < Lista.Length; i++)
             {
                 Lista[i] = Carpeta + "\\" + Path.GetFileName(Lista[i]);

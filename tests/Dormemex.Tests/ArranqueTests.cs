@@ -10,6 +10,7 @@ namespace DormemexTests
         [Fact]
         public void LaVentanaArrancaConSalidaPestanasConfiguracionYExplorador()
         {
+            File.Delete(Path.Combine(Entorno.Home, "Ixrolia Dormemex", "local.conf"));
             File.WriteAllText(Entorno.Real(Entorno.EnWorkspace("arranque.txt")), "x");
             using (var gui = Entorno.NuevaVentana())
             {
