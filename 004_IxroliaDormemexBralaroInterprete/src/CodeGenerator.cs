@@ -940,7 +940,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                     if (Parametros.Length > 0)
                     {
                         String New = "";
-                        // If the table has no columns, the loop is skipped and the tag with its
+                        // The first primary column fills the block. With none, the tag with its
                         // parameters is removed by the return below it.
                         foreach (Ixrolia.Interpreter.Column Columna in tabla.Columns)
                         {
@@ -950,8 +950,8 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                                 // name. For example, "[@B]WHERE @B_PRIMARY = 1[@EB]" with column
                                 // Id becomes "WHERE Id = 1".
                                 New = Part.Replace("@B_PRIMARY_CODE[@B]" + Parametros + "[@EB]", RUN_B_PRIMARY(Parametros, Columna.Name));
+                                return New;
                             }
-                            return New;
                         }
                     }
                     else
@@ -984,8 +984,8 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                                 // Inside the parameters, @B_IDENTITY is replaced with the column
                                 // name.
                                 New = Part.Replace("@B_IDENTITY_CODE[@B]" + Parametros + "[@EB]", RUN_B_IDENTITY(Parametros, Columna.Name));
+                                return New;
                             }
-                            return New;
                         }
                     }
                     else
@@ -1018,8 +1018,8 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                                 // Inside the parameters, @B_FOREIGN is replaced with the column
                                 // name.
                                 New = Part.Replace("@B_FOREIGN_CODE[@B]" + Parametros + "[@EB]", RUN_B_FOREIGN(Parametros, Columna.Name));
+                                return New;
                             }
-                            return New;
                         }
                     }
                     else
@@ -1176,8 +1176,8 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                         {
                             if (Columna.Name.Equals(ColumnName))
                             {
-                                // The true branch is chosen by the column's Identity trait.
-                                if (Columna.Identity)
+                                // The true branch is chosen when the column allows NULL.
+                                if (Columna.Nullable)
                                 {
                                     New = Part.Replace("@B_IS_NULL[@B]" + si + "|" + no + "[@EB]", si);
                                     return New;

@@ -161,11 +161,11 @@ namespace Ixrolia.Dormemex.Ixrolia.Interpreter
 		    				{
 		    					if (Ocpt[0].ToUpper().Equals("PRIMARY"))
 		    					{
-		    						// The search stops one before the last slot, so a key naming
-		    						// the last counted column is not found.
-		    						for (int i = 0; i < DataMatrix[TC].Columns.Length - 1; i++)
+		    						// The search covers every column slot, the last one included;
+		    						// spare slots counted by the first pass stay null.
+		    						for (int i = 0; i < DataMatrix[TC].Columns.Length; i++)
 		    						{
-		    							if (DataMatrix[TC].Columns[i].Name.Equals(Ocpt[2]))
+		    							if (DataMatrix[TC].Columns[i] != null && DataMatrix[TC].Columns[i].Name.Equals(Ocpt[2]))
 		    							{
 		    								DataMatrix[TC].Columns[i].Primary = true;
 		    								i = DataMatrix[TC].Columns.Length;
@@ -178,9 +178,9 @@ namespace Ixrolia.Dormemex.Ixrolia.Interpreter
 		    						{
 		    							if (Ocpt[3].ToUpper().Equals("FROM"))
 			    						{
-			    							for (int i = 0; i < DataMatrix[TC].Columns.Length - 1; i++)
+			    							for (int i = 0; i < DataMatrix[TC].Columns.Length; i++)
 				    						{
-				    							if (DataMatrix[TC].Columns[i].Name.Equals(Ocpt[2]))
+				    							if (DataMatrix[TC].Columns[i] != null && DataMatrix[TC].Columns[i].Name.Equals(Ocpt[2]))
 				    							{
 				    								DataMatrix[TC].Columns[i].Foreign = true;
 				    								DataMatrix[TC].Columns[i].ForeignTable = Ocpt[4];
@@ -202,9 +202,9 @@ namespace Ixrolia.Dormemex.Ixrolia.Interpreter
 		    					}
 		    					else if (Ocpt[0].ToUpper().Equals("IDENTITY"))
 		    					{
-		    						for (int i = 0; i < DataMatrix[TC].Columns.Length - 1; i++)
+		    						for (int i = 0; i < DataMatrix[TC].Columns.Length; i++)
 		    						{
-		    							if (DataMatrix[TC].Columns[i].Name.Equals(Ocpt[2]))
+		    							if (DataMatrix[TC].Columns[i] != null && DataMatrix[TC].Columns[i].Name.Equals(Ocpt[2]))
 		    							{
 		    								DataMatrix[TC].Columns[i].Identity = true;
 		    								i = DataMatrix[TC].Columns.Length;

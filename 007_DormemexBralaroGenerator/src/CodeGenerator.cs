@@ -1580,8 +1580,8 @@ namespace Dormemex.Bralaro.Generator
                         {
                             if (l_Columna.Name.Equals(ColumnName))
                             {
-                                // The choice here depends on the column's Identity flag.
-                                if (l_Columna.Identity)
+                                // The choice here depends on whether the column allows NULL.
+                                if (l_Columna.Nullable)
                                 {
                                     l_Retrieved = Part.Replace("@B_IS_NULL[@B]" + l_Param1 + "|" + l_Param2 + "[@EB]", l_Param1);
                                 }

@@ -177,8 +177,8 @@ namespace Dormemex.Ixrolia.Reader
                             {
                                 if (Restrictions[0].ToUpper().Equals("PRIMARY"))
                                 {
-                                    for (int I = 0; I < DataMatrix[TableCount].Columns.Length - 1; I++)
-                                        if (DataMatrix[TableCount].Columns[I].Name.Equals(Restrictions[2]))
+                                    for (int I = 0; I < DataMatrix[TableCount].Columns.Length; I++)
+                                        if (DataMatrix[TableCount].Columns[I] != null && DataMatrix[TableCount].Columns[I].Name.Equals(Restrictions[2]))
                                         {
                                             DataMatrix[TableCount].Columns[I].Primary = true;
                                             I = DataMatrix[TableCount].Columns.Length;
@@ -193,8 +193,8 @@ namespace Dormemex.Ixrolia.Reader
                                         // names. Fewer than five tokens give ERROR 007.
                                         if (Restrictions[3].ToUpper().Equals("FROM"))
                                         {
-                                            for (int I = 0; I < DataMatrix[TableCount].Columns.Length - 1; I++)
-                                                if (DataMatrix[TableCount].Columns[I].Name.Equals(Restrictions[2]))
+                                            for (int I = 0; I < DataMatrix[TableCount].Columns.Length; I++)
+                                                if (DataMatrix[TableCount].Columns[I] != null && DataMatrix[TableCount].Columns[I].Name.Equals(Restrictions[2]))
                                                 {
                                                     DataMatrix[TableCount].Columns[I].Foreign = true;
                                                     DataMatrix[TableCount].Columns[I].ForeignTable = Restrictions[4];
@@ -217,8 +217,8 @@ namespace Dormemex.Ixrolia.Reader
                                 {
                                     // Same form and matching rule as PRIMARY, with the column name
                                     // as the third token.
-                                    for (int I = 0; I < DataMatrix[TableCount].Columns.Length - 1; I++)
-                                        if (DataMatrix[TableCount].Columns[I].Name.Equals(Restrictions[2]))
+                                    for (int I = 0; I < DataMatrix[TableCount].Columns.Length; I++)
+                                        if (DataMatrix[TableCount].Columns[I] != null && DataMatrix[TableCount].Columns[I].Name.Equals(Restrictions[2]))
                                         {
                                             DataMatrix[TableCount].Columns[I].Identity = true;
                                             I = DataMatrix[TableCount].Columns.Length;
