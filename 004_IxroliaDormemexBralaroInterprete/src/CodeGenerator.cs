@@ -28,8 +28,9 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
             Template = RUN_B_5DEFINE_DATA_TYPES(Template);
             Template = RUN_B_DATABASE(Template);
             Template = RUN_B_DB_SERVER(Template);
-            Template = RUN_B_DB_USER(Template);
+            // @B_DB_USER is a prefix of @B_DB_USER_PASS, so the longer tag is replaced first.
             Template = RUN_B_DB_USER_PASS(Template);
+            Template = RUN_B_DB_USER(Template);
             Template = RUN_B_LOOP_DB(Template);
             // @B_NULL is removed last, so it can keep otherwise empty blocks non-empty through
             // every extraction above.

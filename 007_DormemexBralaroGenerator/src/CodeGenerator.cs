@@ -28,8 +28,9 @@ namespace Dormemex.Bralaro.Generator
 			// of its tag.
 			Template = RUN_B_DATABASE(Template);
 			Template = RUN_B_DB_SERVER(Template);
-			Template = RUN_B_DB_USER(Template);
+			// @B_DB_USER is a prefix of @B_DB_USER_PASS, so the longer tag is replaced first.
 			Template = RUN_B_DB_USER_PASS(Template);
+			Template = RUN_B_DB_USER(Template);
 			// Per-table and per-column expansion happens here, after the mapping files are loaded
 			// and the connection values are filled in.
 			Template = RUN_B_LOOP_DB(Template);

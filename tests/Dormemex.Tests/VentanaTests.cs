@@ -107,14 +107,14 @@ namespace DormemexTests
             {
                 var raiz = Raiz(gui);
                 var nodos = raiz.Nodes.Cast<TreeNode>().ToList();
-                Assert.Equal("zz", nodos[0].Text);
-                Assert.Equal(0, nodos[0].ImageIndex);
-                var interno = nodos[0].Nodes.Cast<TreeNode>().Single();
+                var zz = nodos.Single(n => n.Text == "zz");
+                Assert.Equal(0, zz.ImageIndex);
+                Assert.True(nodos.FindLastIndex(n => n.ImageIndex == 0) < nodos.FindIndex(n => n.ImageIndex != 0));
+                var interno = zz.Nodes.Cast<TreeNode>().Single();
                 Assert.Equal(new object[] { "interno", 3 }, new object[] { interno.Text, interno.ImageIndex });
                 var bralaro = nodos.Single(n => n.Text == "aa");
                 Assert.Equal(1, bralaro.ImageIndex);
                 Assert.Equal(4, nodos.Single(n => n.Text == "bb.txt").ImageIndex);
-                Assert.True(nodos.IndexOf(bralaro) > 0);
 
                 var arbol = Entorno.Campo<Dormemex.UCExplorador>(gui, "Explorador").tvExplorador;
                 Entorno.Llamar(arbol, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(interno, MouseButtons.Left, 2, 0, 0));
@@ -122,7 +122,7 @@ namespace DormemexTests
                 Assert.Equal("interno.dt", Pestanas(gui).TabPages[2].Text);
                 Assert.Contains("Abriendo el archivo " + Entorno.EnWorkspace("zz\\interno.dt"), Entorno.Salida(gui));
 
-                Entorno.Llamar(arbol, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(nodos[0], MouseButtons.Left, 2, 0, 0));
+                Entorno.Llamar(arbol, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(zz, MouseButtons.Left, 2, 0, 0));
                 Assert.Equal("INT=int;", Tipos(gui).Text);
             }
         }
