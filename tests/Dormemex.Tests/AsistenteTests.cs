@@ -61,7 +61,7 @@ namespace DormemexTests
 
         static string Ixrolia(Dormemex.GUI Gui)
         {
-            return Entorno.Campo<Scintilla>(Entorno.Campo<UserControl>(Gui, "ucIxrolia"), "scintillaIxrolia").Text;
+            return Entorno.Editor(Gui, "ucIxrolia", "scintillaIxrolia").Text;
         }
 
         [Fact]
@@ -105,7 +105,7 @@ namespace DormemexTests
         {
             using (var gui = Entorno.NuevaVentana())
             {
-                Entorno.Campo<Scintilla>(Entorno.Campo<UserControl>(gui, "ucIxrolia"), "scintillaIxrolia").Text = "sin cambios";
+                Entorno.Editor(gui, "ucIxrolia", "scintillaIxrolia").Text = "sin cambios";
                 Memoria.GENERATING_IXROLIA = false;
                 var Cerrar = new Timer { Interval = 100 };
                 bool Aviso = false;

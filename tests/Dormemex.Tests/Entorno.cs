@@ -64,6 +64,11 @@ namespace DormemexTests
             return Campo<Dormemex.UCSalida>(Gui, "Salida").txtSalida.Text;
         }
 
+        public static ScintillaNet.Scintilla Editor(Dormemex.GUI Gui, string Control, string Nombre)
+        {
+            return Campo<ScintillaNet.Scintilla>(Campo<UserControl>(Gui, Control), Nombre);
+        }
+
         public static void Clic(Dormemex.GUI Gui, string Boton)
         {
             Campo<ToolStripItem>(Gui, Boton).PerformClick();

@@ -35,11 +35,6 @@ namespace DormemexTests
             "    FOREIGN KEY Cliente FROM Clientes;\n" +
             ")\n";
 
-        static Scintilla Editor(Dormemex.GUI Gui, string Control, string Campo)
-        {
-            return Entorno.Campo<Scintilla>(Entorno.Campo<UserControl>(Gui, Control), Campo);
-        }
-
         static string Generar(string Plantilla)
         {
             Assert.True(Lector.Database.ReadIxrolia(Esquema), global::Ixrolia.Dormemex.Globals.Memory.ERROR);
@@ -51,12 +46,12 @@ namespace DormemexTests
         {
             using (var gui = Entorno.NuevaVentana())
             {
-                Editor(gui, "ucIxrolia", "scintillaIxrolia").Text = Esquema;
+                Entorno.Editor(gui, "ucIxrolia", "scintillaIxrolia").Text = Esquema;
                 Entorno.Clic(gui, "tsbRunIxrolia");
                 Assert.Contains("] Código Ixrolia ejecutado.", Entorno.Salida(gui));
                 Assert.Equal(new[] { "Clientes", "Pedidos" }, Lector.Database.DataMatrix.Select(t => t.Name).ToArray());
 
-                Editor(gui, "ucIxrolia", "scintillaIxrolia").Text = "SET DATABASE IS Tienda";
+                Entorno.Editor(gui, "ucIxrolia", "scintillaIxrolia").Text = "SET DATABASE IS Tienda";
                 Entorno.Clic(gui, "tsbRunIxrolia");
                 Assert.Contains("] Error: ERROR 004: SET instruction missing 'AS'..", Entorno.Salida(gui));
             }
@@ -68,11 +63,11 @@ namespace DormemexTests
             File.WriteAllText(Entorno.Real(Entorno.EnWorkspace("csharp.dt")), "SCINTILLA=cs;\nINT=int;\nVARCHAR=string;\n");
             using (var gui = Entorno.NuevaVentana())
             {
-                var codigo = Editor(gui, "ucCode", "scintillaCode");
+                var codigo = Entorno.Editor(gui, "ucCode", "scintillaCode");
                 var pestanas = Entorno.Campo<TabControl>(gui, "tcMain");
-                Editor(gui, "ucIxrolia", "scintillaIxrolia").Text = Esquema;
+                Entorno.Editor(gui, "ucIxrolia", "scintillaIxrolia").Text = Esquema;
                 Entorno.Clic(gui, "tsbRunIxrolia");
-                Editor(gui, "ucBralaro", "scintillaBralaro").Text =
+                Entorno.Editor(gui, "ucBralaro", "scintillaBralaro").Text =
                     "@B_DEFINE_DATA_TYPES[@B]csharp.dt[@EB]@B_LOOP_DB@B_LOOP_TABLE_PRIMARY_OR_FIRST[@B]@B_NULL[@EB]@B_DATATYPE@EB_LOOP_TABLE_PRIMARY_OR_FIRST @B_TABLENAME;\n@EB_LOOP_DB";
                 Entorno.Clic(gui, "tsbGenCode");
                 Assert.Equal("int Clientes;\nint Pedidos;\n", codigo.Text);
@@ -81,7 +76,7 @@ namespace DormemexTests
                 Assert.Contains("]Código generado.", Entorno.Salida(gui));
 
                 pestanas.SelectedIndex = 1;
-                Editor(gui, "ucBralaro", "scintillaBralaro").Text = "@B_LOOP_DB @B_TABLENAME";
+                Entorno.Editor(gui, "ucBralaro", "scintillaBralaro").Text = "@B_LOOP_DB @B_TABLENAME";
                 Entorno.Clic(gui, "tsbGenCode");
                 Assert.Contains("]Error: Loop de base de datos sin final [@EB_LOOP_DB]", Entorno.Salida(gui));
                 Assert.Equal("int Clientes;\nint Pedidos;\n", codigo.Text);

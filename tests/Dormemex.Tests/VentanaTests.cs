@@ -12,15 +12,10 @@ namespace DormemexTests
     /// </summary>
     public class VentanaTests
     {
-        static Scintilla Editor(Dormemex.GUI Gui, string Control, string Campo)
-        {
-            return Entorno.Campo<Scintilla>(Entorno.Campo<UserControl>(Gui, Control), Campo);
-        }
-
-        static Scintilla Ixrolia(Dormemex.GUI g) { return Editor(g, "ucIxrolia", "scintillaIxrolia"); }
-        static Scintilla Bralaro(Dormemex.GUI g) { return Editor(g, "ucBralaro", "scintillaBralaro"); }
-        static Scintilla Tipos(Dormemex.GUI g) { return Editor(g, "ucTypes", "scintillaDataTypes"); }
-        static Scintilla Codigo(Dormemex.GUI g) { return Editor(g, "ucCode", "scintillaCode"); }
+        static Scintilla Ixrolia(Dormemex.GUI g) { return Entorno.Editor(g, "ucIxrolia", "scintillaIxrolia"); }
+        static Scintilla Bralaro(Dormemex.GUI g) { return Entorno.Editor(g, "ucBralaro", "scintillaBralaro"); }
+        static Scintilla Tipos(Dormemex.GUI g) { return Entorno.Editor(g, "ucTypes", "scintillaDataTypes"); }
+        static Scintilla Codigo(Dormemex.GUI g) { return Entorno.Editor(g, "ucCode", "scintillaCode"); }
 
         static TabControl Pestanas(Dormemex.GUI g) { return Entorno.Campo<TabControl>(g, "tcMain"); }
 
