@@ -170,18 +170,27 @@ namespace Ixrolia.Dormemex.Generators
                             string length = "";
                             // Only these types carry a length in parentheses. For example, varchar
                             // becomes "VARCHAR(50)" from the Length column, and any type not
-                            // listed gets no suffix.
+                            // listed gets no suffix. Length counts bytes, so nchar and nvarchar
+                            // (two bytes a character) are halved, save -1 for max; datetime2,
+                            // datetimeoffset and time take their fractional precision from Scale.
                             if (table.Rows[i]["Type"].ToString().Equals("binary")
                                 || table.Rows[i]["Type"].ToString().Equals("char")
-                                || table.Rows[i]["Type"].ToString().Equals("datetime2")
-                                || table.Rows[i]["Type"].ToString().Equals("datetimeoffset")
-                                || table.Rows[i]["Type"].ToString().Equals("nchar")
-                                || table.Rows[i]["Type"].ToString().Equals("nvarchar")
-                                || table.Rows[i]["Type"].ToString().Equals("time")
                                 || table.Rows[i]["Type"].ToString().Equals("varbinary")
                                 || table.Rows[i]["Type"].ToString().Equals("varchar"))
                             {
                                 length = "(" + table.Rows[i]["Length"].ToString() + ")";
+                            }
+                            else if (table.Rows[i]["Type"].ToString().Equals("nchar")
+                                || table.Rows[i]["Type"].ToString().Equals("nvarchar"))
+                            {
+                                int bytes = Convert.ToInt32(table.Rows[i]["Length"]);
+                                length = "(" + (bytes == -1 ? -1 : bytes / 2) + ")";
+                            }
+                            else if (table.Rows[i]["Type"].ToString().Equals("datetime2")
+                                || table.Rows[i]["Type"].ToString().Equals("datetimeoffset")
+                                || table.Rows[i]["Type"].ToString().Equals("time"))
+                            {
+                                length = "(" + table.Rows[i]["Scale"].ToString().Trim() + ")";
                             }
                             else if (table.Rows[i]["Type"].ToString().Equals("decimal")
                                     || table.Rows[i]["Type"].ToString().Equals("numeric"))
@@ -251,14 +260,14 @@ namespace Ixrolia.Dormemex.Generators
                                                     .Replace("REFERENCES " + Global.Memory.Database + ".", "")
                                                     .Replace(table.Rows[i + 1]["constraint_keys"].ToString().Substring(table.Rows[i + 1]["constraint_keys"].ToString().IndexOf('(')), "")
                                                     .Replace("dbo.", "").Trim() + ";\n";
+                                    i++;
                                 }
-                                // Constraint rows are consumed in pairs: a foreign key's own row
-                                // is followed by a row whose constraint_keys holds the "REFERENCES
-                                // ..." text. A primary key also advances by two. The index runs
-                                // ahead of the foreach, so reading past the end throws and the
-                                // empty catch ends the loop, keeping whatever was already
-                                // appended.
-                                i += 2;
+                                // A foreign key's own row is followed by a row whose
+                                // constraint_keys holds the "REFERENCES ..." text, so it takes two
+                                // rows; every other constraint takes one. The index runs ahead of
+                                // the foreach, so reading past the end throws and the empty catch
+                                // ends the loop, keeping whatever was already appended.
+                                i++;
                             }
                         }catch(Exception){
                         }
@@ -281,8 +290,9 @@ namespace Ixrolia.Dormemex.Generators
                                                     .Replace("REFERENCES " + Global.Memory.Database + ".", "")
                                                     .Replace(table.Rows[i + 1]["constraint_keys"].ToString().Substring(table.Rows[i + 1]["constraint_keys"].ToString().IndexOf('(')), "")
                                                     .Replace("dbo.", "").Trim() + ";\n";
+                                    i++;
                                 }
-                                i += 2;
+                                i++;
                             }
                         }catch(Exception){
                         }

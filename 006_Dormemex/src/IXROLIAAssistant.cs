@@ -101,11 +101,12 @@ namespace Dormemex
                     }
                 } else {
                     // Single-table mode stores the name twice: as a one-element DB_TABLES and as
-                    // DB_TABLE_SINGLE.
+                    // DB_TABLE_SINGLE. With no table chosen SelectedItem is null and the message
+                    // shows, as for a missing database.
                     string[] Table             = new string[1];
-                    Table[0]                   = cbTable.Items[cbTable.SelectedIndex].ToString();
+                    Table[0]                   = cbTable.SelectedItem.ToString();
                     Memory.DB_TABLES           = Table;
-                    Memory.DB_TABLE_SINGLE     = cbTable.Items[cbTable.SelectedIndex].ToString();
+                    Memory.DB_TABLE_SINGLE     = cbTable.SelectedItem.ToString();
                 }
                 
                 // Set last, so a failure in any earlier step leaves the flag false and the dialog

@@ -236,8 +236,8 @@ namespace SqlServerStandIn
         /// <summary>
         /// sp_help for a table, built from information_schema: the object, its columns, its
         /// identity, RowGuidCol, filegroup, its indexes (only when it has one) and its
-        /// constraints, each FOREIGN KEY row followed by its REFERENCES row and the PRIMARY KEY
-        /// after them.
+        /// constraints in SQL Server's order: one row a DEFAULT, each FOREIGN KEY row followed by
+        /// its REFERENCES row, and the PRIMARY KEY after them.
         /// </summary>
         void SpHelp(string Objeto, Respuesta R)
         {
@@ -250,10 +250,15 @@ namespace SqlServerStandIn
 
             R.Tabla(new[] { "Name", "Owner", "Type", "Created_datetime" }, new List<object[]> { new[] { Tabla, "dbo", "user table", Creada[0][0] } }, 0xFF, true);
 
-            var Columnas = Consultar("SELECT COLUMN_NAME, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, NUMERIC_SCALE, IS_NULLABLE " +
-                                     "FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = @tabla ORDER BY ORDINAL_POSITION", "@tabla", Tabla);
+            // A national (utf8mb3) char or varchar is SQL Server's nchar or nvarchar, whose Length
+            // counts two bytes a character; a time's fractional precision is its Scale.
+            var Columnas = Consultar("SELECT COLUMN_NAME, CONCAT(IF(CHARACTER_SET_NAME = @nacional, 'n', ''), DATA_TYPE), " +
+                                     "CHARACTER_MAXIMUM_LENGTH * IF(CHARACTER_SET_NAME = @nacional, 2, 1), NUMERIC_PRECISION, " +
+                                     "COALESCE(NUMERIC_SCALE, DATETIME_PRECISION), IS_NULLABLE " +
+                                     "FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = @tabla ORDER BY ORDINAL_POSITION",
+                                     "@tabla", Tabla, "@nacional", "utf8mb3");
             R.Tabla(new[] { "Column_name", "Type", "Computed", "Length", "Prec", "Scale", "Nullable", "TrimTrailingBlanks", "FixedLenNullInSource", "Collation" },
-                    Columnas.Select(c => new object[] { c[0], TipoSqlServer((string)c[1]), "no", c[2] is DBNull ? Largo((string)c[1], c[3]) : c[2], c[3], c[4],
+                    Columnas.Select(c => new object[] { c[0], TipoSqlServer((string)c[1]), "no", c[2] is DBNull ? Largo((string)c[1], c[3], c[4]) : c[2], c[3], c[4],
                                                          (string)c[5] == "YES" ? "yes" : "no", "(n/a)", "(n/a)", null }).ToList(), 0xFF, true);
 
             var Identidad = Consultar("SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = @tabla AND EXTRA LIKE @extra",
@@ -271,6 +276,9 @@ namespace SqlServerStandIn
                                                                  Convert.ToInt32(i[1]) == 0 ? "nonclustered, unique located on PRIMARY" : "nonclustered located on PRIMARY", i[2] }).ToList(), 0xFF, true);
 
             var Restricciones = new List<object[]>();
+            foreach (object[] Defecto in Consultar("SELECT COLUMN_NAME, COLUMN_DEFAULT FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() " +
+                                                   "AND TABLE_NAME = @tabla AND COLUMN_DEFAULT <> @nulo ORDER BY COLUMN_NAME", "@tabla", Tabla, "@nulo", "NULL"))
+                Restricciones.Add(new[] { "DEFAULT on column " + Defecto[0], "DF_" + Tabla + "_" + Defecto[0], "(n/a)", "(n/a)", "(n/a)", "(n/a)", "(" + Defecto[1] + ")" });
             foreach (object[] Foranea in Consultar("SELECT CONSTRAINT_NAME, GROUP_CONCAT(COLUMN_NAME ORDER BY ORDINAL_POSITION SEPARATOR ', '), REFERENCED_TABLE_NAME, " +
                                                    "GROUP_CONCAT(REFERENCED_COLUMN_NAME ORDER BY ORDINAL_POSITION SEPARATOR ', ') FROM information_schema.KEY_COLUMN_USAGE " +
                                                    "WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = @tabla AND REFERENCED_TABLE_NAME IS NOT NULL " +
@@ -304,7 +312,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>sp_help's Length, in bytes, of a type that has no character length.</summary>
-        static object Largo(string Tipo, object Precision)
+        static object Largo(string Tipo, object Precision, object Escala)
         {
             switch (TipoSqlServer(Tipo))
             {
@@ -313,7 +321,7 @@ namespace SqlServerStandIn
                 case "int": case "real": return 4;
                 case "bigint": case "float": case "datetime": return 8;
                 case "date": return 3;
-                case "time": return 5;
+                case "time": int e = Convert.ToInt32(Escala); return e <= 2 ? 3 : e <= 4 ? 4 : 5;
                 case "decimal": int p = Convert.ToInt32(Precision); return p <= 9 ? 5 : p <= 19 ? 9 : p <= 28 ? 13 : 17;
                 default: return 16;
             }

@@ -74,7 +74,8 @@ namespace DormemexTests
                 Assert.StartsWith(MSSQL.GetIxroliaHeaderCode(), codigo);
                 Assert.Contains("SET DATABASE AS Tienda;", codigo);
                 Assert.Contains("TABLE [Clientes](\n    Id INT NOT NULL;\n    Nombre VARCHAR(50) NOT NULL;\n    Correo VARCHAR(100) NULL;\n    IDENTITY ON Id;\n    PRIMARY KEY Id;\n)\n", codigo);
-                Assert.Contains("    FOREIGN KEY ClienteId FROM Clientes;\n    PRIMARY KEY Numero;\n)\n", codigo);
+                Assert.Contains("TABLE [Pedidos](\n    Numero INT NOT NULL;\n    ClienteId INT NOT NULL;\n    Total DECIMAL(10,2) NULL;\n    Hora TIME(3) NULL;\n" +
+                                "    Nota NVARCHAR(40) NULL;\n    IDENTITY ON Numero;\n    FOREIGN KEY ClienteId FROM Clientes;\n    PRIMARY KEY Numero;\n)\n", codigo);
                 Assert.Contains("TABLE [Notas](\n    Texto VARCHAR(200) NULL;\n)\n", codigo);
                 Assert.Contains("] Generando el código de la tabla Pedidos...", Entorno.Salida(gui));
                 Assert.Contains("] Código Ixrolia generado.", Entorno.Salida(gui));
@@ -101,28 +102,34 @@ namespace DormemexTests
         }
 
         [Fact]
-        public void SinBaseDeDatosElAsistenteNoGeneraNada()
+        public void SinBaseDeDatosOSinTablaElAsistenteNoGeneraNada()
         {
             using (var gui = Entorno.NuevaVentana())
             {
                 Entorno.Editor(gui, "ucIxrolia", "scintillaIxrolia").Text = "sin cambios";
                 Memoria.GENERATING_IXROLIA = false;
                 var Cerrar = new Timer { Interval = 100 };
-                bool Aviso = false;
+                int Avisos = 0;
                 Cerrar.Tick += delegate
                 {
                     var Mensaje = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Error" && f.Visible);
                     if (Mensaje == null) return;
                     Cerrar.Stop();
-                    Aviso = true;
+                    Avisos++;
                     Mensaje.Close();
                 };
                 UsarAsistente(gui, a =>
                 {
                     Cerrar.Start();
                     Entorno.Campo<Button>(a, "button2").PerformClick();
+
+                    Entorno.Campo<Button>(a, "btnListDB").PerformClick();
+                    Entorno.Campo<ComboBox>(a, "cbDatabase").SelectedItem = "Vacia";
+                    Entorno.Campo<RadioButton>(a, "rbSelectedTbl").Checked = true;
+                    Cerrar.Start();
+                    Entorno.Campo<Button>(a, "button2").PerformClick();
                 });
-                Assert.True(Aviso);
+                Assert.Equal(2, Avisos);
                 Assert.False(Memoria.GENERATING_IXROLIA);
                 Assert.Equal("sin cambios", Ixrolia(gui));
             }

@@ -1,5 +1,7 @@
 -- Test database for the IXROLIA assistant's tests, served through the SQL Server stand-in.
 DROP DATABASE IF EXISTS Tienda;
+DROP DATABASE IF EXISTS Vacia;
+CREATE DATABASE Vacia;
 CREATE DATABASE Tienda;
 USE Tienda;
 CREATE TABLE Clientes (
@@ -11,7 +13,9 @@ CREATE TABLE Clientes (
 CREATE TABLE Pedidos (
     Numero INT NOT NULL AUTO_INCREMENT,
     ClienteId INT NOT NULL,
-    Total DECIMAL(10,2) NULL,
+    Total DECIMAL(10,2) NULL DEFAULT 0,
+    Hora TIME(3) NULL,
+    Nota NVARCHAR(40) NULL,
     PRIMARY KEY (Numero),
     CONSTRAINT FK_Pedidos_Clientes FOREIGN KEY (ClienteId) REFERENCES Clientes (Id)
 );
@@ -22,3 +26,5 @@ CREATE OR REPLACE USER 'dormemex'@'localhost' IDENTIFIED BY 'dormemex';
 CREATE OR REPLACE USER 'dormemex'@'127.0.0.1' IDENTIFIED BY 'dormemex';
 GRANT ALL PRIVILEGES ON Tienda.* TO 'dormemex'@'localhost';
 GRANT ALL PRIVILEGES ON Tienda.* TO 'dormemex'@'127.0.0.1';
+GRANT ALL PRIVILEGES ON Vacia.* TO 'dormemex'@'localhost';
+GRANT ALL PRIVILEGES ON Vacia.* TO 'dormemex'@'127.0.0.1';
