@@ -83,17 +83,17 @@ namespace Ixrolia.Dormemex.Ixrolia.Interpreter
                     Params = Params.Replace("(", "").Replace(")", "");
                     string[] Split = Params.Split(',');
 
-                    // Two numbers go first to scale, then precision, so "(10, 2)" sets 10 and 2;
-                    // one number is a length, as "varchar(50)" gives 50. Non-numeric text makes
-                    // int.Parse throw.
+                    // Two numbers are precision, then scale, as SQL writes them, so "(10, 2)" sets 10
+                    // and 2; one number is a length, as "varchar(50)" gives 50, and a word such as
+                    // "max" leaves it -1. Non-numeric precision or scale makes int.Parse throw.
                     if (Split.Length == 2)
                     {
-                        _DataScale = int.Parse(Split[0].Trim());
-                        _DataPrecision = int.Parse(Split[1].Trim());
+                        _DataPrecision = int.Parse(Split[0].Trim());
+                        _DataScale = int.Parse(Split[1].Trim());
                     }
-                    else
+                    else if (!int.TryParse(Split[0].Trim(), out _DataLength))
                     {
-                        _DataLength = int.Parse(Split[0].Trim());
+                        _DataLength = -1;
                     }
                 }
                 else

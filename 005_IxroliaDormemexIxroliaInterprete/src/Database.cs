@@ -20,8 +20,9 @@ namespace Ixrolia.Dormemex.Ixrolia.Interpreter
     		{
 	    		// Dropping line breaks and tabs means tokens on separate lines are only split by
 	    		// spaces; "](" becomes "]" so "TABLE [T](id" yields "[T]id" and the first column
-	    		// stays in the TABLE statement.
-	    		string[] Cste = Code.Replace("](", "]").Replace("\n", "").Replace("\r", "").Replace("\t", "").Split(';');
+	    		// stays in the TABLE statement. A table's ")" left glued to the next "TABLE" is
+	    		// dropped, as after a comment below.
+	    		string[] Cste = Code.Replace("](", "]").Replace("\n", "").Replace("\r", "").Replace("\t", "").Replace(")T", "T").Split(';');
 	    		
 	    		int TC = -1;
 	    		int FC = 0;
@@ -36,8 +37,9 @@ namespace Ixrolia.Dormemex.Ixrolia.Interpreter
     					{
 	    					try
 	    					{
-			    				// Loops while an opener precedes a closer; an opener with no
-			    				// closer makes Substring throw, which is reported as ERROR 001.
+			    				// Loops while an opener precedes a closer; a closer left without
+			    				// its opener makes Substring throw, and an opener left without its
+			    				// closer throws below, both reported as ERROR 001.
 			    				while (Cste[j].IndexOf("/*") < Cste[j].IndexOf("*/"))
 			    				{
 						    		// Removing the block can leave a ")" glued to the next
@@ -45,6 +47,8 @@ namespace Ixrolia.Dormemex.Ixrolia.Interpreter
 						    		// check below still matches.
 						    		Cste[j] = Cste[j].Replace(Cste[j].Substring(Cste[j].IndexOf("/*"), (Cste[j].IndexOf("*/") + 2) - Cste[j].IndexOf("/*")), "").Replace(")T", "T");
 						    	}
+			    				if (Cste[j].IndexOf("/*") != -1)
+			    					throw new ArgumentOutOfRangeException();
 			    			}
 			    			catch (ArgumentOutOfRangeException e)
 			    			{
@@ -68,10 +72,11 @@ namespace Ixrolia.Dormemex.Ixrolia.Interpreter
 		    			
 		    			if (sTb)
 		    			{
-		    				// Every statement after the first table counts as a slot unless it
-		    				// declares IDENTITY, FOREIGN or PRIMARY; SET statements after a table
-		    				// also add a slot.
-		    				if (!Cste[j].ToUpper().Contains("IDENTITY") && !Cste[j].ToUpper().Contains("FOREIGN") && !Cste[j].ToUpper().Contains("PRIMARY"))
+		    				// Every statement after the first table counts as a slot unless it is
+		    				// empty or its first word is IDENTITY, FOREIGN or PRIMARY, as the second
+		    				// pass reads it; SET statements after a table also add a slot.
+		    				string Orden = Cste[j].Trim().Split(' ')[0].ToUpper();
+		    				if (Orden != "" && Orden != "IDENTITY" && Orden != "FOREIGN" && Orden != "PRIMARY")
 		    				{
 		    					FC++;
 		    				}
@@ -97,12 +102,12 @@ namespace Ixrolia.Dormemex.Ixrolia.Interpreter
 	    		FC = 0;
 	    		for (int j = 0; j < Cste.Length; j++)
 	    		{
-	    			// Second pass tokenizes on spaces; an empty statement gives no tokens, so
-	    			// Ocpt[0] throws and is reported as the general error.
+	    			// Second pass tokenizes on spaces; an empty statement gives no tokens and
+	    			// is skipped, as the first pass did not count it.
 	    			string[] Ocpt = Cste[j].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 	    			try
 	    			{
-	    				if (!Ocpt[0].Equals(")"))
+	    				if (Ocpt.Length > 0 && !Ocpt[0].Equals(")"))
 	    				{
 			    			try
 			    			{

@@ -84,16 +84,16 @@ namespace Dormemex.Ixrolia.Reader
                     DataTypeName = value.Replace(ParsePart, "");
                     ParsePart = ParsePart.Replace("(", "").Replace(")", "");
                     string[] ParsePartParts = ParsePart.Split(',');
-                    // Two numbers fill scale then precision, else the single one is the length;
-                    // non-numeric text such as "max" makes int.Parse throw.
+                    // Two numbers are precision then scale, as SQL writes them, else the single one is
+                    // the length; a word such as "max" leaves it -1.
                     if (ParsePartParts.Length == 2)
                     {
-                        _DataScale = int.Parse(ParsePartParts[0].Trim());
-                        _DataPrecision = int.Parse(ParsePartParts[1].Trim());
+                        _DataPrecision = int.Parse(ParsePartParts[0].Trim());
+                        _DataScale = int.Parse(ParsePartParts[1].Trim());
                     }
-                    else
+                    else if (!int.TryParse(ParsePartParts[0].Trim(), out _DataLength))
                     {
-                        _DataLength = int.Parse(ParsePartParts[0].Trim());
+                        _DataLength = -1;
                     }
                 }
                 else

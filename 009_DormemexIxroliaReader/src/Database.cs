@@ -31,11 +31,11 @@ namespace Dormemex.Ixrolia.Reader
                 // '](' becomes ']' so a header like 'TABLE [A]( Id int NULL' splits into TABLE,
                 // [A], Id, and so on, with the first column in the same statement. Line breaks and
                 // tabs are deleted, not turned into spaces, so words separated only by them fuse
-                // into one token.
-                string ClearedCode = Code.Replace("](", "]").Replace("\n", "").Replace("\r", "").Replace("\t", "");
+                // into one token; a table's ')' glued so to the next 'TABLE' is dropped.
+                string ClearedCode = Code.Replace("](", "]").Replace("\n", "").Replace("\r", "").Replace("\t", "").Replace(")T", "T");
 
                 // Each ';' ends a statement. A ';' inside a comment splits the comment in two, and
-                // the second half then gives ERROR 001.
+                // each half then gives ERROR 001.
                 string[] Codelines = (ClearedCode.Split(';'));
                 // Starts at -1 so the first TABLE statement makes it 0 and TableCount + 1 is the
                 // number of tables.
@@ -60,6 +60,8 @@ namespace Dormemex.Ixrolia.Reader
                                 {
                                     Codelines[Analysis] = Codelines[Analysis].Replace(Codelines[Analysis].Substring(Codelines[Analysis].IndexOf("/*"), (Codelines[Analysis].IndexOf("*/") + 2) - Codelines[Analysis].IndexOf("/*")), "").Replace(")T", "T");
                                 }
+                                if (Codelines[Analysis].IndexOf("/*") != -1)
+                                    throw new ArgumentOutOfRangeException();
                             }
                             catch (ArgumentOutOfRangeException)
                             {
@@ -84,13 +86,14 @@ namespace Dormemex.Ixrolia.Reader
                             Recording = true;
                         }
                         // The header statement counts as a column because it carries the first
-                        // one. Recording never turns off, so later SET and blank statements count
-                        // too; the count is an upper bound and spare slots stay null.
+                        // one. Recording never turns off, so later SET statements count too; the
+                        // count is an upper bound and spare slots stay null. Blank statements and
+                        // those whose first word is IDENTITY, FOREIGN or PRIMARY, as the second
+                        // pass reads them, take no slot.
                         if (Recording)
                         {
-                            if (!Codelines[Analysis].ToUpper().Contains("IDENTITY"))
-                            if (!Codelines[Analysis].ToUpper().Contains("FOREIGN"))
-                            if (!Codelines[Analysis].ToUpper().Contains("PRIMARY"))
+                            string Orden = Codelines[Analysis].Trim().Split(' ')[0].ToUpper();
+                            if (Orden != "" && Orden != "IDENTITY" && Orden != "FOREIGN" && Orden != "PRIMARY")
                             CurrentColumns++;
                         }
 
@@ -118,13 +121,12 @@ namespace Dormemex.Ixrolia.Reader
                 CurrentColumns = 0;
                 for (int ReadingCode = 0; ReadingCode < Codelines.Length; ReadingCode++)
                 {
-                    // Splits on spaces only. A blank statement gives an empty array, so
-                    // Restrictions[0] throws and the general error is returned; a script ending in
-                    // ';' or containing ';;' fails this way.
+                    // Splits on spaces only. A blank statement gives an empty array and is
+                    // skipped, as the first pass did not count it.
                     string[] Restrictions = Codelines[ReadingCode].Split(new Char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     try
                     {
-                        if (!Restrictions[0].Equals(")"))
+                        if (Restrictions.Length > 0 && !Restrictions[0].Equals(")"))
                         {
                             try
                             {
@@ -305,8 +307,8 @@ namespace Dormemex.Ixrolia.Reader
                     }
                     catch (IndexOutOfRangeException)
                     {
-                        // Catches index errors not handled above, such as blank statements or too
-                        // few tokens in PRIMARY, IDENTITY or column statements.
+                        // Catches index errors not handled above, such as too few tokens in
+                        // PRIMARY, IDENTITY or column statements.
                         S.ERROR = "ERROR GEN: Dario's Ixrolia Akairo ha fallado al ejecutar este código Ixrolia.\n Puede intente correrlo de tabla en tabla.";
                         return false;
                     }

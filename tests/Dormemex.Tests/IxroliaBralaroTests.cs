@@ -101,18 +101,36 @@ namespace DormemexTests
             var pedidos = Lector.Database.DataMatrix[1].Columns;
             Assert.Equal(new[] { false, true, true, true }, new[] { clientes[0].Primary, clientes[1].Primary, clientes[1].Identity, clientes[0].Nullable });
             Assert.Equal(new object[] { true, "Clientes", false, 50, 10, 2 },
-                         new object[] { pedidos[2].Foreign, pedidos[2].ForeignTable, pedidos[2].Nullable, clientes[0].DataLength, pedidos[1].DataScale, pedidos[1].DataPrecision });
+                         new object[] { pedidos[2].Foreign, pedidos[2].ForeignTable, pedidos[2].Nullable, clientes[0].DataLength, pedidos[1].DataPrecision, pedidos[1].DataScale });
             Assert.Equal(new[] { "Tienda", "127.0.0.1", "ventas", "clave" },
                          new[] { Lector.Parameters.DATABASE, Lector.Parameters.DB_SERVER, Lector.Parameters.DB_USER, Lector.Parameters.DB_USER_PASS });
 
             Assert.True(global::Dormemex.Ixrolia.Reader.Database.ReadIxrolia(Esquema));
             var otros = global::Dormemex.Ixrolia.Reader.Database.DataMatrix;
-            Assert.Equal(new object[] { true, true, true, "Clientes" },
-                         new object[] { otros[0].Columns[1].Primary, otros[0].Columns[1].Identity, otros[1].Columns[2].Foreign, otros[1].Columns[2].ForeignTable });
+            Assert.Equal(new object[] { true, true, true, "Clientes", 10, 2 },
+                         new object[] { otros[0].Columns[1].Primary, otros[0].Columns[1].Identity, otros[1].Columns[2].Foreign, otros[1].Columns[2].ForeignTable,
+                                        otros[1].Columns[1].DataPrecision, otros[1].Columns[1].DataScale });
+        }
+
+        [Fact]
+        public void AmbosLectoresLeenTablasSeguidasSentenciasVaciasYLargoMax()
+        {
+            const string Codigo = "TABLE [A](\n    PrimaryPhone INT NOT NULL;;\n    Nota VARCHAR(MAX) NULL;\n    PRIMARY KEY PrimaryPhone;\n)\n" +
+                                  "TABLE [B](\n    Id INT NULL;\n)\n";
+            Assert.True(Lector.Database.ReadIxrolia(Codigo), global::Ixrolia.Dormemex.Globals.Memory.ERROR);
+            var a = Lector.Database.DataMatrix[0];
+            Assert.Equal(new object[] { 2, "PrimaryPhone", true, "Nota", -1, "B" },
+                         new object[] { a.Columns.Length, a.Columns[0].Name, a.Columns[0].Primary, a.Columns[1].Name, a.Columns[1].DataLength, Lector.Database.DataMatrix[1].Name });
+
+            Assert.True(global::Dormemex.Ixrolia.Reader.Database.ReadIxrolia(Codigo), global::Ixrolia.Dormemex.Globals.Memory.ERROR);
+            var otra = global::Dormemex.Ixrolia.Reader.Database.DataMatrix[0];
+            Assert.Equal(new object[] { 2, true, -1, "B" },
+                         new object[] { otra.Columns.Length, otra.Columns[0].Primary, otra.Columns[1].DataLength, global::Dormemex.Ixrolia.Reader.Database.DataMatrix[1].Name });
         }
 
         [Theory]
         [InlineData("/* uno */ TABLE [A]( Id INT NULL */;\n)", "ERROR 001")]
+        [InlineData("TABLE [A](\n Id INT NULL; /* sin cierre\n)", "ERROR 001")]
         [InlineData("SET DATABASE", "ERROR 002")]
         [InlineData("SET COLOR AS azul", "ERROR 003")]
         [InlineData("SET DATABASE IS Tienda", "ERROR 004")]
@@ -120,7 +138,7 @@ namespace DormemexTests
         [InlineData("TABLE [A](\n Id INT NULL;\n Nombre VARCHAR(5) QUIZA;\n)", "ERROR 005")]
         [InlineData("TABLE [A](\n Id INT NULL;\n FOREIGN KEY Id TO B;\n)", "ERROR 006")]
         [InlineData("TABLE [A](\n Id INT NULL;\n FOREIGN KEY Id;\n)", "ERROR 007")]
-        [InlineData("TABLE [A](\n Id INT NULL;;\n)", "ERROR GEN")]
+        [InlineData("TABLE [A](\n Id INT NULL;\n Nombre;\n)", "ERROR GEN")]
         public void CadaErrorDelLectorSeInforma(string Codigo, string Error)
         {
             Assert.False(Lector.Database.ReadIxrolia(Codigo));
