@@ -290,10 +290,10 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                     {
                         String Part = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Template, "@B_LOOP_TABLE", "@EB_LOOP_TABLE");
                         String OriginalPart = Part;
-                        // The line separator is the first [@B]…[@EB] pair found anywhere in the
-                        // loop body. A body holding a conditional tag with its own [@B] before the
-                        // separator would have that tag's parameters taken as the separator.
-                        String LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]");
+                        // The line separator is a [@B]…[@EB] pair at the start of the loop body.
+                        // A body that starts otherwise has no separator, so a conditional tag's
+                        // own [@B] is never taken for one.
+                        String LineSeparator = Part.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]") : "";
                         if(LineSeparator.Length > 0)
                         {
                             //Si no se incluye el parámetro de separación de línea en la template no se le quita al código.
@@ -344,8 +344,8 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
             }
             // The separator is appended after every item and then cut from the end. For example,
             // with columns Id, Name and Age, body "@B_COLNAME" and separator ", ", the result is
-            // "Id, Name, Age". With no separator, Remove(Length - 0) leaves the text unchanged.
-            return New.Remove(New.Length - LineSeparator.Length);//Quitamos el último ';'
+            // "Id, Name, Age". With no separator, Substring(0, Length) leaves the text unchanged.
+            return New.Substring(0, New.Length - LineSeparator.Length);//Quitamos el último ';'
         }
         private static string RUN_B_LOOP_TABLE_NON_PRIMARY(String Template, Ixrolia.Interpreter.Table Tabla)
         {
@@ -357,7 +357,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                     {
                         String Part = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Template, "@B_LOOP_TABLE_NON_PRIMARY", "@EB_LOOP_TABLE_NON_PRIMARY");
                         String OriginalPart = Part;
-                        String LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]");
+                        String LineSeparator = Part.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]") : "";
                         if (LineSeparator.Length > 0)
                         {
                             //Si no se incluye el parámetro de separación de línea en la template no se le quita al código.
@@ -407,7 +407,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                     Iteration++;
                 }
             }
-            return New.Remove(New.Length - LineSeparator.Length);//Quitamos el último ';'
+            return New.Length > 0 ? New.Substring(0, New.Length - LineSeparator.Length) : New;//Quitamos el último ';'
         }
         private static string RUN_B_LOOP_TABLE_PRIMARY_OR_ALL(String Template, Ixrolia.Interpreter.Table Tabla)
         {
@@ -419,7 +419,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                     {
                         String Part = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Template, "@B_LOOP_TABLE_PRIMARY_OR_ALL", "@EB_LOOP_TABLE_PRIMARY_OR_ALL");
                         String OriginalPart = Part;
-                        String LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]");
+                        String LineSeparator = Part.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]") : "";
                         if (LineSeparator.Length > 0)
                         {
                             //Si no se incluye el parámetro de separación de línea en la template no se le quita al código.
@@ -481,7 +481,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                     Iteration++;
                 }
             }
-            return New.Remove(New.Length - LineSeparator.Length);//Quitamos el último ';'
+            return New.Substring(0, New.Length - LineSeparator.Length);//Quitamos el último ';'
         }
         private static string RUN_B_LOOP_TABLE_PRIMARY_OR_FIRST(String Template, Ixrolia.Interpreter.Table Tabla)
         {
@@ -493,7 +493,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                     {
                         String Part = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Template, "@B_LOOP_TABLE_PRIMARY_OR_FIRST", "@EB_LOOP_TABLE_PRIMARY_OR_FIRST");
                         String OriginalPart = Part;
-                        String LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]");
+                        String LineSeparator = Part.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]") : "";
                         if (LineSeparator.Length > 0)
                         {
                             //Si no se incluye el parámetro de separación de línea en la template no se le quita al código.
@@ -558,7 +558,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                     }
                 }
             }
-            return New.Remove(New.Length - LineSeparator.Length);//Quitamos el último ';'
+            return New.Substring(0, New.Length - LineSeparator.Length);//Quitamos el último ';'
         }
         private static string RUN_B_LOOP_TABLES_RELATIONED(String Template, Ixrolia.Interpreter.Table Tabla)
         {
@@ -570,7 +570,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                     {
                         String Part = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Template, "@B_LOOP_TABLES_RELATIONED", "@EB_LOOP_TABLES_RELATIONED");
                         String OriginalPart = Part;
-                        String LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]");
+                        String LineSeparator = Part.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]") : "";
                         if (LineSeparator.Length > 0)
                         {
                             //Si no se incluye el parámetro de separación de línea en la template no se le quita al código.
@@ -648,7 +648,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                             }
                             else
                             {
-                                New += RUN_LOOP_TABLE_INTERNAL_LABELS(Code, Iteration, Columna, Tabla) + LineSeparator;
+                                New += RUN_LOOP_TABLE_INTERNAL_LABELS(Code, Iteration, Columna, Tab) + LineSeparator;
                             }
                             Iteration++;
                         }
@@ -1142,9 +1142,8 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
             {
                 try
                 {
-                    // The parameters are read from the first [@B]…[@EB] pair in Part, without the
-                    // tag name in front. Any earlier [@B] pair in the same text is taken instead.
-                    String Parametros = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]");
+                    // The parameters are read from the [@B]…[@EB] pair right after the tag name.
+                    String Parametros = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "@B_IS_NULL[@B]", "[@EB]");
                     String si = "";
                     String no = "";
                     if (Parametros.Length > 0)
@@ -1180,11 +1179,11 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                                 // The true branch is chosen when the column allows NULL.
                                 if (Columna.Nullable)
                                 {
-                                    New = Part.Replace("@B_IS_NULL[@B]" + si + "|" + no + "[@EB]", si);
-                                    return New;
+                                    New = Part.Replace("@B_IS_NULL[@B]" + Parametros + "[@EB]", si);
+                                    return RUN_B_IS_NULL(New, tabla, ColumnName);
                                 }
-                                New = Part.Replace("@B_IS_NULL[@B]" + si + "|" + no + "[@EB]", no);
-                                return New;
+                                New = Part.Replace("@B_IS_NULL[@B]" + Parametros + "[@EB]", no);
+                                return RUN_B_IS_NULL(New, tabla, ColumnName);
                             }
                         }
 
@@ -1239,10 +1238,10 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                                 if (Columna.Primary)
                                 {
                                     New = Part.Replace("@B_IS_PRIMARY[@B]" + si + "|" + no + "[@EB]", si);
-                                    return New;
+                                    return RUN_B_IS_PRIMARY(New, tabla, ColumnName);
                                 }
                                 New = Part.Replace("@B_IS_PRIMARY[@B]" + si + "|" + no + "[@EB]", no);
-                                return New;
+                                return RUN_B_IS_PRIMARY(New, tabla, ColumnName);
                             }
                         }
 
@@ -1297,10 +1296,10 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                                 if (Columna.Identity)
                                 {
                                     New = Part.Replace("@B_IS_IDENTITY[@B]" + si + "|" + no + "[@EB]", si);
-                                    return New;
+                                    return RUN_B_IS_IDENTITY(New, tabla, ColumnName);
                                 }
                                 New = Part.Replace("@B_IS_IDENTITY[@B]" + si + "|" + no + "[@EB]", no);
-                                return New;
+                                return RUN_B_IS_IDENTITY(New, tabla, ColumnName);
                             }
                         }
 
@@ -1355,10 +1354,10 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
                                 if (Columna.Foreign)
                                 {
                                     New = Part.Replace("@B_IS_FOREIGN[@B]" + si + "|" + no + "[@EB]", si);
-                                    return New;
+                                    return RUN_B_IS_FOREIGN(New, tabla, ColumnName);
                                 }
                                 New = Part.Replace("@B_IS_FOREIGN[@B]" + si + "|" + no + "[@EB]", no);
-                                return New;
+                                return RUN_B_IS_FOREIGN(New, tabla, ColumnName);
                             }
                         }
 
@@ -1407,7 +1406,7 @@ namespace Ixrolia.Dormemex.Bralaro.Interpreter
             // IndexOf returns -1 when StartLabel is absent, so callers only call this after
             // Contains has confirmed the label exists.
             StartLabelIndex = Template.IndexOf(StartLabel) + StartLabel.Length;//Calcula el índice en la cadena de la etiqueta inicial
-            for (int i = StartLabelIndex; i < Template.Length; i++)
+            for (int i = StartLabelIndex; i <= Template.Length - EndLabel.Length; i++)
             {
                 if (Template.Substring(i, EndLabel.Length).Equals(EndLabel))
                 {

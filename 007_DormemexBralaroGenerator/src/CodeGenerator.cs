@@ -261,11 +261,11 @@ namespace Dormemex.Bralaro.Generator
 
                             string l_FullLabel = l_OUT;
 
-                            // An optional [@B]sep[@EB] inside the body gives the text placed
-                            // between column copies. It is removed from the body so it is not
-                            // repeated as well. Example: body "@B_COLNAME[@B], [@EB]" over columns
-                            // A, B, C gives "A, B, C".
-                            string l_LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]");
+                            // An optional [@B]sep[@EB] at the start of the body gives the text
+                            // placed between column copies. It is removed from the body so it is
+                            // not repeated as well. Example: body "[@B], [@EB]@B_COLNAME" over
+                            // columns A, B, C gives "A, B, C".
+                            string l_LineSeparator = l_OUT.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]") : "";
 
                             // An empty separator means the copies are joined directly.
                             if (l_LineSeparator.Length > 0)
@@ -316,7 +316,7 @@ namespace Dormemex.Bralaro.Generator
 
                         string l_FullLabel = l_OUT;
 
-                        string l_LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]");
+                        string l_LineSeparator = l_OUT.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]") : "";
 
                         if (l_LineSeparator.Length > 0)
                         {
@@ -363,7 +363,7 @@ namespace Dormemex.Bralaro.Generator
 
                             string l_FullLabel = l_OUT;
 
-                            string l_LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]");
+                            string l_LineSeparator = l_OUT.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]") : "";
 
                             if (l_LineSeparator.Length > 0)
                             {
@@ -411,7 +411,7 @@ namespace Dormemex.Bralaro.Generator
 
                             string l_FullLabel = l_OUT;
 
-                            string l_LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]");
+                            string l_LineSeparator = l_OUT.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]") : "";
 
                             if (l_LineSeparator.Length > 0)
                             {
@@ -508,7 +508,7 @@ namespace Dormemex.Bralaro.Generator
                             }
                             else
                             {
-                                string l_OUT_ITERABLE = RUN_LOOP_TABLE_INTERNAL_LABELS(t_OUT, l_Iteration, t_Columna, Tabla) + LineSeparator;
+                                string l_OUT_ITERABLE = RUN_LOOP_TABLE_INTERNAL_LABELS(t_OUT, l_Iteration, t_Columna, t_Tabla) + LineSeparator;
                                 l_OUT += l_OUT_ITERABLE;
                                 l_Iteration++;
                             }
@@ -567,8 +567,8 @@ namespace Dormemex.Bralaro.Generator
 
             #region Remove trail line separator (if not, will create blank line at end of file).
             // This assumes at least one column. With an empty column list and a non-empty
-            // separator, Remove gets a negative index and throws ArgumentOutOfRangeException.
-            l_OUT = l_OUT.Remove(l_OUT.Length - LineSeparator.Length);
+            // separator, Substring gets a negative length and throws ArgumentOutOfRangeException.
+            l_OUT = l_OUT.Substring(0, l_OUT.Length - LineSeparator.Length);
             #endregion
 
             return l_OUT;
@@ -627,7 +627,7 @@ namespace Dormemex.Bralaro.Generator
             #region Remove trail line separator (if not, will create blank line at end of file).
             // This has the same trailing-separator removal and the same assumption of at least one
             // emitted copy.
-            l_OUT = l_OUT.Remove(l_OUT.Length - LineSeparator.Length);
+            l_OUT = l_OUT.Substring(0, l_OUT.Length - LineSeparator.Length);
             #endregion
 
             return l_OUT;
@@ -688,8 +688,8 @@ namespace Dormemex.Bralaro.Generator
 
             #region Remove trail line separator (if not, will create blank line at end of file).
             // This has the same trailing-separator removal. A table with no columns gives an empty
-            // string, and Remove then throws when the separator is not empty.
-            l_OUT = l_OUT.Remove(l_OUT.Length - LineSeparator.Length);
+            // string, and Substring then throws when the separator is not empty.
+            l_OUT = l_OUT.Substring(0, l_OUT.Length - LineSeparator.Length);
             #endregion
 
             return l_OUT;
@@ -716,7 +716,7 @@ namespace Dormemex.Bralaro.Generator
 
                         string l_FullLabel = l_OUT;
 
-                        string l_LineSeparator = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]");
+                        string l_LineSeparator = l_OUT.TrimStart().StartsWith("[@B]") ? INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(l_OUT, "[@B]", "[@EB]") : "";
 
                         if (l_LineSeparator.Length > 0)
                         {
@@ -784,7 +784,7 @@ namespace Dormemex.Bralaro.Generator
             // empty string alone, so no exception is thrown.
             if (l_OUT.Length >= LineSeparator.Length)
             {
-                l_OUT = l_OUT.Remove(l_OUT.Length - LineSeparator.Length);
+                l_OUT = l_OUT.Substring(0, l_OUT.Length - LineSeparator.Length);
             }
             #endregion
 
@@ -867,10 +867,9 @@ namespace Dormemex.Bralaro.Generator
 			int l_Index = Template.IndexOf(StartLabel) + StartLabel.Length;
 			int l_LastIndex = 0;
 
-			for (int i = l_Index; i < Template.Length; i++)
+			// The search stops where EndLabel still fits, so Substring never runs past the end.
+			for (int i = l_Index; i <= Template.Length - EndLabel.Length; i++)
 			{
-				// Substring with a fixed length throws ArgumentOutOfRangeException once i comes
-				// within EndLabel.Length of the end, before the loop bound stops it.
 				if (Template.Substring(i, EndLabel.Length).Equals(EndLabel))
 				{
 					l_LastIndex = i;
@@ -942,9 +941,8 @@ namespace Dormemex.Bralaro.Generator
 						string l_Retrieved = "";
 						foreach (Ixrolia.Reader.Column l_Columna in tabla.Columns)
 						{
-							// Only the first block is replaced, and the method returns right away.
-							// The caller runs this once for each copy, so each copy resolves its
-							// own block.
+							// The first block is replaced, and the rest of the copy is resolved
+							// the same way before returning.
 							if (l_Columna.Name.Equals(ColumnName))
 							{
 								if (l_Columna.Primary)
@@ -955,7 +953,7 @@ namespace Dormemex.Bralaro.Generator
 								{
 									l_Retrieved = Part.Replace("@B_IS_PRIMARY[@B]" + l_Param1 + "|" + l_Param2 + "[@EB]", l_Param2);
 								}
-								return l_Retrieved;
+								return RUN_B_IS_PRIMARY(l_Retrieved, tabla, ColumnName);
 							}
 						}
 					}
@@ -1033,7 +1031,7 @@ namespace Dormemex.Bralaro.Generator
                                 {
                                     l_Retrieved = Part.Replace("@B_IS_IDENTITY[@B]" + l_Param1 + "|" + l_Param2 + "[@EB]", l_Param2);
                                 }
-                                return l_Retrieved;
+                                return RUN_B_IS_IDENTITY(l_Retrieved, tabla, ColumnName);
                             }
                         }
                     }
@@ -1110,7 +1108,7 @@ namespace Dormemex.Bralaro.Generator
                                 {
                                     l_Retrieved = Part.Replace("@B_IS_FOREIGN[@B]" + l_Param1 + "|" + l_Param2 + "[@EB]", l_Param2);
                                 }
-                                return l_Retrieved;
+                                return RUN_B_IS_FOREIGN(l_Retrieved, tabla, ColumnName);
                             }
                         }
                     }
@@ -1539,14 +1537,14 @@ namespace Dormemex.Bralaro.Generator
 		/// <returns>Resultado de la operación.</returns>
 		private static string RUN_B_IS_NULL(string Part, Ixrolia.Reader.Table tabla, string ColumnName)
 		{
-			// Unlike the other IS tags, the search looks for the first bare [@B]...[@EB] pair
-			// anywhere in Part, not one right after @B_IS_NULL.
+			// Like the other IS tags, the parameters are the [@B]...[@EB] pair right after
+			// @B_IS_NULL.
 			while (Part.Contains("@B_IS_NULL"))
 			{
 				#region TRY
                 try
                 {
-                    string l_OUT = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "[@B]", "[@EB]");
+                    string l_OUT = INTERNAL_GET_SUBSTRING_BETWEEN_LABELS(Part, "@B_IS_NULL[@B]", "[@EB]");
 
                     string l_Param1 = "";
                     string l_Param2 = "";
@@ -1584,13 +1582,13 @@ namespace Dormemex.Bralaro.Generator
                                 // The choice here depends on whether the column allows NULL.
                                 if (l_Columna.Nullable)
                                 {
-                                    l_Retrieved = Part.Replace("@B_IS_NULL[@B]" + l_Param1 + "|" + l_Param2 + "[@EB]", l_Param1);
+                                    l_Retrieved = Part.Replace("@B_IS_NULL[@B]" + l_OUT + "[@EB]", l_Param1);
                                 }
                                 else
                                 {
-                                    l_Retrieved = Part.Replace("@B_IS_NULL[@B]" + l_Param1 + "|" + l_Param2 + "[@EB]", l_Param2);
+                                    l_Retrieved = Part.Replace("@B_IS_NULL[@B]" + l_OUT + "[@EB]", l_Param2);
                                 }
-                                return l_Retrieved;
+                                return RUN_B_IS_NULL(l_Retrieved, tabla, ColumnName);
                             }
                         }
                     }

@@ -91,6 +91,25 @@ namespace DormemexTests
             string codigo = global::Dormemex.Bralaro.Generator.CodeGenerator.Generate(
                 "@B_DATABASE\n@B_LOOP_DB@B_TABLENAME(@B_LOOP_TABLE[@B], [@EB]@B_COLNAME@B_IS_PRIMARY[@B]*|[@EB]@EB_LOOP_TABLE)\n@EB_LOOP_DB");
             Assert.Equal("Tienda\nClientes(Nombre, Id*)\nPedidos(Numero, Total, Cliente)\n", codigo);
+            Assert.Equal(ConDatosYDosPrimarias, global::Dormemex.Bralaro.Generator.CodeGenerator.Generate(PlantillaConDatosYDosPrimarias));
+        }
+
+        /// <summary>A loop with no separator: a data length before @B_IS_NULL, and two @B_IS_PRIMARY.</summary>
+        const string PlantillaConDatosYDosPrimarias =
+            "@B_LOOP_DB@B_LOOP_TABLE@B_COLNAME@B_HAVE_DATALENGTH[@B](@B_DATALENGTH)|[@EB]@B_IS_NULL[@B]?|![@EB]@B_IS_PRIMARY[@B]P|p[@EB]@B_IS_PRIMARY[@B]K|k[@EB];@EB_LOOP_TABLE\n@EB_LOOP_DB";
+        const string ConDatosYDosPrimarias = "Nombre(50)?pk;Id!PK;\nNumero!pk;Total!pk;Cliente!pk;\n";
+
+        [Fact]
+        public void AmbosGeneradoresRecorrenRelacionadasSinPrimariaYTablasSinColumnasNoPrimarias()
+        {
+            const string Codigo = "TABLE [A](\n    Nombre VARCHAR(5) NULL;\n)\nTABLE [B](\n    Id INT NOT NULL;\n    RefA INT NULL;\n    PRIMARY KEY Id;\n    FOREIGN KEY RefA FROM A;\n)\n" +
+                                  "TABLE [C](\n    Id INT NOT NULL;\n    PRIMARY KEY Id;\n)\n";
+            const string Plantilla = "@B_LOOP_DB@B_TABLENAME:@B_LOOP_TABLES_RELATIONED[@B],[@EB]@B_FOREIGN_TABLE.@B_COLNAME@B_IS_FOREIGN[@B]F|f[@EB]@EB_LOOP_TABLES_RELATIONED" +
+                                     "[@B_LOOP_TABLE_NON_PRIMARY[@B],[@EB]@B_COLNAME@EB_LOOP_TABLE_NON_PRIMARY];@EB_LOOP_DB";
+            Assert.True(Lector.Database.ReadIxrolia(Codigo), global::Ixrolia.Dormemex.Globals.Memory.ERROR);
+            Assert.Equal("A:B.RefAF[Nombre];B:[RefA];C:[];", Generador.Generate(Plantilla));
+            Assert.True(global::Dormemex.Ixrolia.Reader.Database.ReadIxrolia(Codigo), global::Ixrolia.Dormemex.Globals.Memory.ERROR);
+            Assert.Equal("A:B.RefAF[Nombre];B:[RefA];C:[];", global::Dormemex.Bralaro.Generator.CodeGenerator.Generate(Plantilla));
         }
 
         [Fact]
@@ -176,6 +195,7 @@ namespace DormemexTests
                         " @B_PRIMARY_CODE[@B]pk=@B_PRIMARY[@EB] @B_IDENTITY_CODE[@B]id=@B_IDENTITY[@EB] @B_FOREIGN_CODE[@B]fk=@B_FOREIGN[@EB]: " +
                         "@B_LOOP_TABLE[@B] [@EB]@B_COLNAME=@B_IS_PRIMARY[@B]P|p[@EB]@B_IS_IDENTITY[@B]I|i[@EB]@B_IS_FOREIGN[@B]F|f[@EB]" +
                         "@B_IS_NULL[@B]N|n[@EB]@B_HAVE_DATALENGTH[@B]@B_DATALENGTH|-[@EB]@EB_LOOP_TABLE\n@EB_LOOP_DB"));
+            Assert.Equal(ConDatosYDosPrimarias, Generar(PlantillaConDatosYDosPrimarias));
         }
 
         [Fact]
