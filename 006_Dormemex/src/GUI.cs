@@ -553,6 +553,7 @@ namespace Dormemex {
 			// closes, before ShowDialog returns.
 			ninoassis.FormClosed += new FormClosedEventHandler(ninoassis_FormClosed);
 			ninoassis.ShowDialog();
+			ninoassis.Dispose();
 		}
 
 		/// <summary>
@@ -561,6 +562,7 @@ namespace Dormemex {
 		void MostrarAcerca() {
 			About ab = new About();
 			ab.ShowDialog();
+			ab.Dispose();
 		}
 		
 		private void RespaldarCodigos() {
@@ -682,6 +684,9 @@ namespace Dormemex {
 				Salida.txtSalida.ScrollToCaret();
 				
 				if(File.EndsWith(".ixrolia", StringComparison.Ordinal)) {
+					// The file is read before any name or title changes, so a failed read leaves
+					// them on the file still shown.
+					string Texto = FileGuru.OpenUTF8File(File);
 					IxroliaFile = FileName;
 					// Cuts the file name and the one separator before it off the full path. For
 					// example, "C:\ws\a.ixrolia" (12 chars) with FileName "a.ixrolia" (6) gives
@@ -690,7 +695,7 @@ namespace Dormemex {
 					IxroliaFileDir = File.Substring(0, File.Length-FileName.Length-1);
 
 					ReinicializarIxrolia();
-					ucIxrolia.scintillaIxrolia.Text = FileGuru.OpenUTF8File(File);
+					ucIxrolia.scintillaIxrolia.Text = Texto;
 
 					ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
 					ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BERTATAB;
@@ -698,11 +703,12 @@ namespace Dormemex {
 				}
 				else {
 					if(File.EndsWith(".bralaro", StringComparison.Ordinal)) {
+						string Texto = FileGuru.OpenUTF8File(File);
 						BralaroFile = FileName;
 						BralaroFileDir = File.Substring(0, File.Length-FileName.Length-1);
 
 						ReinicializarBralaro();
-						ucBralaro.scintillaBralaro.Text = FileGuru.OpenUTF8File(File);
+						ucBralaro.scintillaBralaro.Text = Texto;
 
 						ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.NINOTAB;
 						ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
@@ -710,11 +716,12 @@ namespace Dormemex {
 					}
 					else {
 						if(File.EndsWith(".dt", StringComparison.Ordinal)) {
+							string Texto = FileGuru.OpenUTF8File(File);
 							TypesFile = FileName;
 							TypesFileDir = File.Substring(0, File.Length-FileName.Length-1);
 
 							ReinicializarTypes();
-							ucTypes.scintillaDataTypes.Text = FileGuru.OpenUTF8File(File);
+							ucTypes.scintillaDataTypes.Text = Texto;
 
 							ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.NINOTAB;
 							ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
@@ -821,12 +828,13 @@ namespace Dormemex {
 			AbrirArchivo(File, fileName);
 		}
 		
-		void GuardarArchivo(string Ext, string File, string Datos) {
+		bool GuardarArchivo(string Ext, string File, string Datos) {
 			try {
-				// Every ".ext" is removed and a single one appended. For example, "a" and "a.ixrolia"
-				// both become "a.ixrolia", and "x.ixrolia.ixrolia" becomes "x.ixrolia". An empty Ext keeps the
-				// path exactly as chosen.
-				string Destino = string.IsNullOrEmpty(Ext) ? File : File.Replace("."+Ext, "")+"."+Ext;
+				// Every ".ext" in the file name is removed and a single one appended; the folder
+				// part is kept. For example, "a" and "a.ixrolia" both become "a.ixrolia", and
+				// "x.ixrolia.ixrolia" becomes "x.ixrolia". An empty Ext keeps the path exactly as chosen.
+				int Corte = File.LastIndexOfAny(new char[] { '\\', '/' }) + 1;
+				string Destino = string.IsNullOrEmpty(Ext) ? File : File.Substring(0, Corte)+File.Substring(Corte).Replace("."+Ext, "")+"."+Ext;
 				
 				Salida.txtSalida.Text += "\r\n["+DateTime.Now.ToString()+"] "+Dormemex.Properties.Strings.IOSavingFile+" "+Destino+"...\r\n";
 				Salida.txtSalida.SelectionStart = Salida.txtSalida.Text.Length;
@@ -843,9 +851,11 @@ namespace Dormemex {
 				Salida.txtSalida.SelectionStart = Salida.txtSalida.Text.Length;
 				Salida.txtSalida.ScrollToCaret();
 				CargarExplorador();
+				return true;
 			}
 			catch(Exception Ex) {
 				Salida.txtSalida.Text = Dormemex.Properties.Strings.IOErrorSavingFile+": "+Ex.Message;;
+				return false;
 			}
 		}
 		
@@ -883,10 +893,9 @@ namespace Dormemex {
 			saveIxroliaFile.FileName = IxroliaFile;
 			saveIxroliaFile.RestoreDirectory = true;
 			
-			if(saveIxroliaFile.ShowDialog() == DialogResult.OK) {
-				GuardarArchivo("ixrolia", saveIxroliaFile.FileName, ucIxrolia.scintillaIxrolia.Text);
-				// Name and folder change only when the dialog is confirmed. The tab title is
-				// rewritten either way.
+			// Name and folder change only when the dialog is confirmed and the file is saved.
+			// The tab title is rewritten either way.
+			if(saveIxroliaFile.ShowDialog() == DialogResult.OK && GuardarArchivo("ixrolia", saveIxroliaFile.FileName, ucIxrolia.scintillaIxrolia.Text)) {
 				IxroliaFile = Path.GetFileName(saveIxroliaFile.FileName);
 				IxroliaFileDir = Path.GetDirectoryName(saveIxroliaFile.FileName);
 			}
@@ -902,8 +911,7 @@ namespace Dormemex {
 			saveBralaroFile.FileName = BralaroFile;
 			saveBralaroFile.RestoreDirectory = true;
 			
-			if(saveBralaroFile.ShowDialog() == DialogResult.OK) {
-				GuardarArchivo("bralaro", saveBralaroFile.FileName, ucBralaro.scintillaBralaro.Text);
+			if(saveBralaroFile.ShowDialog() == DialogResult.OK && GuardarArchivo("bralaro", saveBralaroFile.FileName, ucBralaro.scintillaBralaro.Text)) {
 				BralaroFile = Path.GetFileName(saveBralaroFile.FileName);
 				BralaroFileDir = Path.GetDirectoryName(saveBralaroFile.FileName);
 			}
@@ -919,8 +927,7 @@ namespace Dormemex {
 			saveDTFile.FileName = TypesFile;
 			saveDTFile.RestoreDirectory = true;
 			
-			if(saveDTFile.ShowDialog() == DialogResult.OK) {
-				GuardarArchivo("dt", saveDTFile.FileName, ucTypes.scintillaDataTypes.Text);
+			if(saveDTFile.ShowDialog() == DialogResult.OK && GuardarArchivo("dt", saveDTFile.FileName, ucTypes.scintillaDataTypes.Text)) {
 				TypesFile = Path.GetFileName(saveDTFile.FileName);
 				TypesFileDir = Path.GetDirectoryName(saveDTFile.FileName);
 			}
