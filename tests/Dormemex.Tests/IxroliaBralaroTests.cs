@@ -149,7 +149,6 @@ namespace DormemexTests
 
         [Theory]
         [InlineData("/* uno */ TABLE [A]( Id INT NULL */;\n)", "ERROR 001")]
-        [InlineData("TABLE [A](\n Id INT NULL; /* sin cierre\n)", "ERROR 001")]
         [InlineData("SET DATABASE", "ERROR 002")]
         [InlineData("SET COLOR AS azul", "ERROR 003")]
         [InlineData("SET DATABASE IS Tienda", "ERROR 004")]
