@@ -62,7 +62,7 @@ namespace Dormemex {
 		/// <summary>
 		/// Cambia el código ixrolia en interfaz con el generado por el Asistente Ixrolia.Dormemex.
 		/// </summary>
-		private void ninoassis_FormClosed(object sender, FormClosedEventArgs e)
+		private void ixroliaAssistant_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			MostrarCodigoIxrolia();
 		}
@@ -332,10 +332,10 @@ namespace Dormemex {
 		
 		private void MostrarCodigoIxrolia() {
 			// This acts only when GENERATING_IXROLIA is set. The other editors are snapshotted,
-			// CargarCodigoIxrolia fills NINOTAB, and all four editors are then refilled from memory.
+			// CargarCodigoIxrolia fills IXROLIATAB, and all four editors are then refilled from memory.
 			if(Ixrolia.Dormemex.Globals.Memory.GENERATING_IXROLIA) {
                 Ixrolia.Dormemex.Globals.Memory.CODGENTAB = ucCode.scintillaCode.Text;
-                Ixrolia.Dormemex.Globals.Memory.BERTATAB = ucBralaro.scintillaBralaro.Text;
+                Ixrolia.Dormemex.Globals.Memory.BRALAROTAB = ucBralaro.scintillaBralaro.Text;
                 Ixrolia.Dormemex.Globals.Memory.TYPESTAB = ucTypes.scintillaDataTypes.Text;
 
 				CargarCodigoIxrolia();
@@ -347,8 +347,8 @@ namespace Dormemex {
 				tcMain.SelectedIndex = 0;
 
 				ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
-                ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.NINOTAB;
-                ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BERTATAB;
+                ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.IXROLIATAB;
+                ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BRALAROTAB;
                 ucTypes.scintillaDataTypes.Text = Ixrolia.Dormemex.Globals.Memory.TYPESTAB;
 
 				ucIxrolia.scintillaIxrolia.Focus();
@@ -421,7 +421,7 @@ namespace Dormemex {
                 	}
                 }
                 
-                Ixrolia.Dormemex.Globals.Memory.NINOTAB = IxroliaCode;
+                Ixrolia.Dormemex.Globals.Memory.IXROLIATAB = IxroliaCode;
                 Salida.txtSalida.Text += "["+DateTime.Now.ToString()+"] "+Dormemex.Properties.Strings.IxroliaGenDone+".\r\n";
 				Salida.txtSalida.SelectionStart = Salida.txtSalida.Text.Length;
 				Salida.txtSalida.ScrollToCaret();
@@ -547,13 +547,13 @@ namespace Dormemex {
 		/// Muestra la forma IxroliaAssistant.
 		/// </summary>
 		void MostrarGenerador() {
-			IXROLIAAssistant ninoassis = new IXROLIAAssistant();
+			IXROLIAAssistant ixroliaAssistant = new IXROLIAAssistant();
 
 			// The handler is attached before ShowDialog, so it runs when the modal assistant
 			// closes, before ShowDialog returns.
-			ninoassis.FormClosed += new FormClosedEventHandler(ninoassis_FormClosed);
-			ninoassis.ShowDialog();
-			ninoassis.Dispose();
+			ixroliaAssistant.FormClosed += new FormClosedEventHandler(ixroliaAssistant_FormClosed);
+			ixroliaAssistant.ShowDialog();
+			ixroliaAssistant.Dispose();
 		}
 
 		/// <summary>
@@ -566,9 +566,9 @@ namespace Dormemex {
 		}
 		
 		private void RespaldarCodigos() {
-			Ixrolia.Dormemex.Globals.Memory.NINOTAB = ucIxrolia.scintillaIxrolia.Text;
+			Ixrolia.Dormemex.Globals.Memory.IXROLIATAB = ucIxrolia.scintillaIxrolia.Text;
 			Ixrolia.Dormemex.Globals.Memory.CODGENTAB = ucCode.scintillaCode.Text;
-			Ixrolia.Dormemex.Globals.Memory.BERTATAB = ucBralaro.scintillaBralaro.Text;
+			Ixrolia.Dormemex.Globals.Memory.BRALAROTAB = ucBralaro.scintillaBralaro.Text;
 			Ixrolia.Dormemex.Globals.Memory.TYPESTAB = ucTypes.scintillaDataTypes.Text;
 		}
 		
@@ -638,7 +638,7 @@ namespace Dormemex {
 			ucIxrolia.scintillaIxrolia.Text = "";
 			
 			ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
-			ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BERTATAB;
+			ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BRALAROTAB;
 			ucTypes.scintillaDataTypes.Text = Ixrolia.Dormemex.Globals.Memory.TYPESTAB;
 		}
 		
@@ -652,7 +652,7 @@ namespace Dormemex {
 			ucBralaro.scintillaBralaro.Text = "";
 			
 			ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
-			ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.NINOTAB;
+			ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.IXROLIATAB;
 			ucTypes.scintillaDataTypes.Text = Ixrolia.Dormemex.Globals.Memory.TYPESTAB;
 		}
 		
@@ -666,17 +666,17 @@ namespace Dormemex {
 			ucTypes.scintillaDataTypes.Text = "";
 			
 			ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
-			ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BERTATAB;
-			ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.NINOTAB;
+			ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BRALAROTAB;
+			ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.IXROLIATAB;
 		}
 		
 		void AbrirArchivo(string File, string FileName) {
 			try {
                 // The other three editors are snapshotted here and written back after the file is
                 // loaded. The snapshot is cleared at the end.
-                Ixrolia.Dormemex.Globals.Memory.NINOTAB = ucIxrolia.scintillaIxrolia.Text;
+                Ixrolia.Dormemex.Globals.Memory.IXROLIATAB = ucIxrolia.scintillaIxrolia.Text;
                 Ixrolia.Dormemex.Globals.Memory.CODGENTAB = ucCode.scintillaCode.Text;
-                Ixrolia.Dormemex.Globals.Memory.BERTATAB = ucBralaro.scintillaBralaro.Text;
+                Ixrolia.Dormemex.Globals.Memory.BRALAROTAB = ucBralaro.scintillaBralaro.Text;
                 Ixrolia.Dormemex.Globals.Memory.TYPESTAB = ucTypes.scintillaDataTypes.Text;
                 
 				Salida.txtSalida.Text += "\r\n["+DateTime.Now.ToString()+"] "+Dormemex.Properties.Strings.LOCAbriendoArch+" "+File+"...\r\n";
@@ -698,7 +698,7 @@ namespace Dormemex {
 					ucIxrolia.scintillaIxrolia.Text = Texto;
 
 					ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
-					ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BERTATAB;
+					ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BRALAROTAB;
 					ucTypes.scintillaDataTypes.Text = Ixrolia.Dormemex.Globals.Memory.TYPESTAB;
 				}
 				else {
@@ -710,7 +710,7 @@ namespace Dormemex {
 						ReinicializarBralaro();
 						ucBralaro.scintillaBralaro.Text = Texto;
 
-						ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.NINOTAB;
+						ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.IXROLIATAB;
 						ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
 						ucTypes.scintillaDataTypes.Text = Ixrolia.Dormemex.Globals.Memory.TYPESTAB;
 					}
@@ -723,17 +723,17 @@ namespace Dormemex {
 							ReinicializarTypes();
 							ucTypes.scintillaDataTypes.Text = Texto;
 
-							ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.NINOTAB;
+							ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.IXROLIATAB;
 							ucCode.scintillaCode.Text = Ixrolia.Dormemex.Globals.Memory.CODGENTAB;
-							ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BERTATAB;
+							ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BRALAROTAB;
 							Ixrolia.Dormemex.Globals.Memory.TYPESTAB = "";
 						}
 						else {
 							ReinicializarCode();
 							ucCode.scintillaCode.Text = FileGuru.OpenUTF8File(File);
 							
-							ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.NINOTAB;
-							ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BERTATAB;
+							ucIxrolia.scintillaIxrolia.Text = Ixrolia.Dormemex.Globals.Memory.IXROLIATAB;
+							ucBralaro.scintillaBralaro.Text = Ixrolia.Dormemex.Globals.Memory.BRALAROTAB;
 							ucTypes.scintillaDataTypes.Text = Ixrolia.Dormemex.Globals.Memory.TYPESTAB;
 						}
 					}
@@ -751,9 +751,9 @@ namespace Dormemex {
 
                 // Clearing the shared buffers stops the next snapshot and restore cycle from
                 // picking up text from this open.
-                Ixrolia.Dormemex.Globals.Memory.NINOTAB = "";
+                Ixrolia.Dormemex.Globals.Memory.IXROLIATAB = "";
                 Ixrolia.Dormemex.Globals.Memory.CODGENTAB = "";
-                Ixrolia.Dormemex.Globals.Memory.BERTATAB = "";
+                Ixrolia.Dormemex.Globals.Memory.BRALAROTAB = "";
                 Ixrolia.Dormemex.Globals.Memory.TYPESTAB = "";
 
 				System.GC.Collect();
@@ -854,7 +854,7 @@ namespace Dormemex {
 				return true;
 			}
 			catch(Exception Ex) {
-				Salida.txtSalida.Text = Dormemex.Properties.Strings.IOErrorSavingFile+": "+Ex.Message;;
+				Salida.txtSalida.Text = Dormemex.Properties.Strings.IOErrorSavingFile+": "+Ex.Message;
 				return false;
 			}
 		}

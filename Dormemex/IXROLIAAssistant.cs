@@ -16,8 +16,8 @@ namespace Dormemex
 	{
 		private Label lblDBMS;
 		private ComboBox cbINDBMS;
-        private Label lblDBName;
-        private TextBox txtDBName;
+        private Label lblServer;
+        private TextBox txtServer;
         private Label lblUser;
 		private TextBox txtUser;
 		private TextBox txtPass;
@@ -52,13 +52,13 @@ namespace Dormemex
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-        private void DBMSSelector_Load(object sender, EventArgs e)
+        private void IXROLIAAssistant_Load(object sender, EventArgs e)
         {
             // Index 0, Microsoft SQL Server, is the only entry. Every handler acts only on index
             // 0, so without this selection they would do nothing.
             cbINDBMS.SelectedIndex = 0;
             // Defaults the server to this machine's name in upper case.
-            txtDBName.Text = Environment.MachineName.ToUpper();
+            txtServer.Text = Environment.MachineName.ToUpper();
         }
 		
 		void btnListDB_Click(object sender, EventArgs e)
@@ -67,7 +67,7 @@ namespace Dormemex
 				// GetDatabases takes no arguments, so the connection values are written to Memory
 				// first. Filling cbDatabase selects its first item, which fires
 				// cbDatabase_SelectedIndexChanged and loads that database's tables.
-				Memory.Server   = txtDBName.Text;
+				Memory.Server   = txtServer.Text;
 				Memory.User     = txtUser.Text;
 				Memory.Pass     = txtPass.Text;
 		        cbDatabase.DataSource = MSSQL.GetDatabases();
@@ -82,7 +82,7 @@ namespace Dormemex
         private void button2_Click(object sender, EventArgs e)
         {
             try {
-                Memory.Server   = txtDBName.Text;
+                Memory.Server   = txtServer.Text;
                 Memory.User     = txtUser.Text;
                 Memory.Pass     = txtPass.Text;
                 // SelectedItem is null until a database is listed. The resulting
@@ -96,16 +96,14 @@ namespace Dormemex
                         // Copies every listed table. If the list is empty, DB_TABLES becomes an
                         // empty array.
                         Memory.DB_TABLES = new string[cbTable.Items.Count];
-                        for(int _x = 0; _x < cbTable.Items.Count; _x++)
-                            Memory.DB_TABLES[_x] = cbTable.Items[_x].ToString();
+                        for(int i = 0; i < cbTable.Items.Count; i++)
+                            Memory.DB_TABLES[i] = cbTable.Items[i].ToString();
                     }
                 } else {
                     // Single-table mode stores the name twice: as a one-element DB_TABLES and as
                     // DB_TABLE_SINGLE. With no table chosen SelectedItem is null and the message
                     // shows, as for a missing database.
-                    string[] Table             = new string[1];
-                    Table[0]                   = cbTable.SelectedItem.ToString();
-                    Memory.DB_TABLES           = Table;
+                    Memory.DB_TABLES           = new string[] { cbTable.SelectedItem.ToString() };
                     Memory.DB_TABLE_SINGLE     = cbTable.SelectedItem.ToString();
                 }
                 
@@ -132,7 +130,7 @@ namespace Dormemex
                 // A null SelectedItem, for example while the list is being rebound, is swallowed
                 // and leaves the table list as it was.
                 if (cbINDBMS.SelectedIndex == 0) {
-                    Memory.Server   = txtDBName.Text;
+                    Memory.Server   = txtServer.Text;
                     Memory.User     = txtUser.Text;
                     Memory.Pass     = txtPass.Text;
                     Memory.Database = cbDatabase.SelectedItem.ToString();
@@ -179,8 +177,8 @@ namespace Dormemex
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(IXROLIAAssistant));
 			this.lblDBMS = new Label();
 			this.cbINDBMS = new ComboBox();
-			this.lblDBName = new Label();
-			this.txtDBName = new TextBox();
+			this.lblServer = new Label();
+			this.txtServer = new TextBox();
 			this.lblUser = new Label();
 			this.txtUser = new TextBox();
 			this.txtPass = new TextBox();
@@ -214,21 +212,21 @@ namespace Dormemex
 			this.cbINDBMS.Size = new Size(395, 24);
 			this.cbINDBMS.TabIndex = 1;
 			// 
-			// lblDBName
+			// lblServer
 			// 
-			this.lblDBName.AutoSize = true;
-			this.lblDBName.Location = new Point(9, 83);
-			this.lblDBName.Name = "lblDBName";
-			this.lblDBName.Size = new Size(99, 16);
-			this.lblDBName.TabIndex = 2;
-			this.lblDBName.Text = "Servidor SGBD:";
+			this.lblServer.AutoSize = true;
+			this.lblServer.Location = new Point(9, 83);
+			this.lblServer.Name = "lblServer";
+			this.lblServer.Size = new Size(99, 16);
+			this.lblServer.TabIndex = 2;
+			this.lblServer.Text = "Servidor SGBD:";
 			// 
-			// txtDBName
+			// txtServer
 			// 
-			this.txtDBName.Location = new Point(132, 80);
-			this.txtDBName.Name = "txtDBName";
-			this.txtDBName.Size = new Size(209, 22);
-			this.txtDBName.TabIndex = 3;
+			this.txtServer.Location = new Point(132, 80);
+			this.txtServer.Name = "txtServer";
+			this.txtServer.Size = new Size(209, 22);
+			this.txtServer.TabIndex = 3;
 			// 
 			// lblUser
 			// 
@@ -359,8 +357,8 @@ namespace Dormemex
 			this.Controls.Add(this.lblPass);
 			this.Controls.Add(this.txtUser);
 			this.Controls.Add(this.lblUser);
-			this.Controls.Add(this.txtDBName);
-			this.Controls.Add(this.lblDBName);
+			this.Controls.Add(this.txtServer);
+			this.Controls.Add(this.lblServer);
 			this.Controls.Add(this.cbINDBMS);
 			this.Controls.Add(this.lblDBMS);
 			this.Font = new Font("Arial", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
@@ -370,7 +368,7 @@ namespace Dormemex
 			this.Name = "IXROLIAAssistant";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Asistente Generador de Código Ixrolia";
-			this.Load += new EventHandler(this.DBMSSelector_Load);
+			this.Load += new EventHandler(this.IXROLIAAssistant_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

@@ -27,9 +27,9 @@ namespace Ixrolia.Dormemex.Globals {
         public static bool ALL_TABLES = false;
 
         public static int INPUT_DBMS = 0;       
-        public static String NINOTAB = "";
+        public static String IXROLIATAB = "";
         public static String CODGENTAB = "";
-        public static String BERTATAB = "";
+        public static String BRALAROTAB = "";
         public static String TYPESTAB = "";
         public static int START_SELECTION = 0;
         /// <summary>

@@ -34,7 +34,7 @@ namespace DormemexTests
                 var Asistente = Application.OpenForms.OfType<Dormemex.IXROLIAAssistant>().FirstOrDefault();
                 if (Asistente == null || !Asistente.Visible) return;
                 Reloj.Stop();
-                Entorno.Campo<TextBox>(Asistente, "txtDBName").Text = "127.0.0.1";
+                Entorno.Campo<TextBox>(Asistente, "txtServer").Text = "127.0.0.1";
                 Entorno.Campo<TextBox>(Asistente, "txtUser").Text = "dormemex";
                 Entorno.Campo<TextBox>(Asistente, "txtPass").Text = "dormemex";
                 Usar(Asistente);
