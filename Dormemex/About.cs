@@ -49,7 +49,7 @@ namespace Dormemex
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnNuevo_Click(object sender, EventArgs e)
         {
-            Memory.START_SELECTION = 0;
+            Memory.START_SELECTION = (int)Memory.STARTOPT.NewIxrolia;
             this.Close();
         }
 
@@ -60,7 +60,7 @@ namespace Dormemex
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnDB_Click(object sender, EventArgs e)
         {
-            Memory.START_SELECTION = 4;
+            Memory.START_SELECTION = (int)Memory.STARTOPT.Database;
             this.Close();
         }
         
@@ -71,9 +71,9 @@ namespace Dormemex
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnCerrar_Click(object sender, EventArgs e)
         {
-            // The close button records 5 before closing, the same way the other handlers record
-            // their own values.
-            Memory.START_SELECTION = 5;
+            // The close button records Nothing before closing, the same way the other handlers
+            // record their own values.
+            Memory.START_SELECTION = (int)Memory.STARTOPT.Nothing;
             this.Close();
         }
 
@@ -84,7 +84,7 @@ namespace Dormemex
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnNuevoBralaro_Click(object sender, EventArgs e)
         {
-            Memory.START_SELECTION = 1;
+            Memory.START_SELECTION = (int)Memory.STARTOPT.NewBralaro;
             this.Close();
         }
 
@@ -95,7 +95,7 @@ namespace Dormemex
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnNuevoDT_Click(object sender, EventArgs e)
         {
-            Memory.START_SELECTION = 2;
+            Memory.START_SELECTION = (int)Memory.STARTOPT.NewDataType;
             this.Close();
         }
 

@@ -131,11 +131,9 @@ namespace Ixrolia.Dormemex.Generators
                                                        Global.Memory.User +
                                                        ";Password=" +
                                                        Global.Memory.Pass);
-                string schema = "";
                 if (Tabla.Contains("."))
                 {
                     string[] words = Tabla.Split('.');
-                    schema = words[0];
                     command.CommandText = "EXEC sp_help @objname";
                     // The schema and table parts are bracketed here. Only the first two
                     // dot-separated parts are used, so a name with more dots loses the rest.
@@ -143,7 +141,6 @@ namespace Ixrolia.Dormemex.Generators
                 }
                 else
                 {
-                    schema = "dbo";
                     command.CommandText = "EXEC sp_help @objname";
                     command.Parameters.AddWithValue("@objname", "[dbo].[" + Tabla + "]");
                 }
@@ -304,7 +301,7 @@ namespace Ixrolia.Dormemex.Generators
                 }
                 // Closes the column list that was opened together with the table name at the top
                 // of the method.
-                return result += ")\n";
+                return result + ")\n";
             }
             catch (Exception e)
             {
