@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using Ixrolia.Dormemex.Globals;
 
 namespace Dormemex.Ixrolia.Reader

@@ -1,7 +1,3 @@
-using System.Windows.Forms;
-using System.Data.OleDb;
-using System.Data.SqlClient;
-
 namespace Dormemex.Ixrolia.Reader
 {
     public class Table
