@@ -8,7 +8,7 @@ using Xunit;
 namespace DormemexTests
 {
     /// <summary>
-    /// The main window's file, language and About jobs, through the window's own handlers.
+    /// The main window's file, language and About actions, through the window's own handlers.
     /// </summary>
     public class VentanaTests
     {
